@@ -8,7 +8,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Extensions.Logging;
-using CommunityToolkit.Maui.Behaviors;
 using Microsoft.Maui.Layouts;
 using SolviRix.HH.ANDROID.Resources;
 

@@ -182,7 +182,7 @@ public class ShareSource
         await this.ExecuteSQL(sSQL);
     }
 
-    public async Task<short> GeteXenParameterValue(string sHarkod, string sParkod, string sDEPO, short nDefValue)
+    public async Task<short> GeteXenParameterValue(string sHarkod, string sParkod, string sDEPO, short nDefValue = 0)
     {
         NameValueCollection qscoll = HttpUtility.ParseQueryString(string.Empty);
         qscoll.Add("sHarkod", sHarkod);
@@ -199,7 +199,7 @@ public class ShareSource
         return data;
     }
 
-    public async Task<double> GeteXenParameterValue_PR_VALUE(string sHarkod, string sParkod, string sDepo, short nDefDeg, int nValue)
+    public async Task<double> GeteXenParameterValue_PR_VALUE(string sHarkod, string sParkod, string sDepo, short nDefDeg, int nValue = 0)
     {
         NameValueCollection qscoll = HttpUtility.ParseQueryString(string.Empty);
         qscoll.Add("sHarkod", sHarkod);
@@ -217,7 +217,7 @@ public class ShareSource
         return data;
     }
 
-    public bool CheckPalletBarcode(string sdata, bool bShowMessage)
+    public bool CheckPalletBarcode(string sdata, bool bShowMessage = true)
     {
         bool bResult = false;
         if (sdata.Length == 0)
@@ -440,14 +440,14 @@ public class ShareSource
         return await this.nLookUp(sField, sTable, sWhere);
     }
 
-    public async Task<TBL_PARAMETERS> GetPARAMETER(string kod, string sirket = "", string depo = "", string hkod = "")
+    public async Task<TParamClass> GetPARAMETER(string kod, string sirket = "", string depo = "", string hkod = "")
     {
         var response = await apiService.GetDataAsync($"api/Shared/GetParameter?PR_SIRKET={sirket}&PR_DEPO={depo}&PR_HARKOD={hkod}&PR_PARKOD={kod}");
 
         if (!response.success)
             throw new Exception(response.message);
 
-        var data = JsonConvert.DeserializeObject<TBL_PARAMETERS>(response.data.ToString());
+        var data = JsonConvert.DeserializeObject<TParamClass>(response.data.ToString());
         return data;
     }
     public async Task<InfoMessageModel> CheckGirisSkuTarihKontrol_SS(string sSKU, string sGirTar, string sHarTip, string sDepo)
@@ -485,7 +485,7 @@ public class ShareSource
         return await this.sLookUp("dbo.ex_func_GetSKUBarcode(" + this.Quote(Common.Company) + ", " + this.Quote(sSKU) + ")", "", "");
     }
 
-    public async Task<bool> CheckSKUStatus(string sSKUCode, bool bGiris, bool bCikis)
+    public async Task<bool> CheckSKUStatus(string sSKUCode, bool bGiris, bool bCikis = false)
     {
         bool result = true;
         int nMiskod = await GetSKUValueAsInt(sSKUCode, "MISKOD");
@@ -811,7 +811,7 @@ public class ShareSource
         Common.DisplayMyAlert("Hata", message, "Ok", popupNav, afterFocus);
     }
 
-    public async Task<bool> CheckInputCell(string sKorid, string sYon, string sKat, string sGoz, string sSKU, string sLot1, string sLot2, string sLot3, bool bDoluKont, bool bGirisKont, bool bCikisKont, bool bBolgeKontrol, bool bTopGozuIzin, double nRefPaletNo)
+    public async Task<bool> CheckInputCell(string sKorid, string sYon, string sKat, string sGoz, string sSKU, string sLot1, string sLot2, string sLot3, bool bDoluKont, bool bGirisKont, bool bCikisKont, bool bBolgeKontrol, bool bTopGozuIzin, double nRefPaletNo = 0)
     {
         TSKUMaster? clsSKU = null;
         TCellMaster clsAdres = await FillCellClass(sKorid, sYon, int.Parse(sKat), int.Parse(sGoz));
@@ -1147,7 +1147,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        List<FIRMASTER> firmList = JsonConvert.DeserializeObject<List<FIRMASTER>>(resp.data.ToString());
+        List<FirmaHelpModel> firmList = JsonConvert.DeserializeObject<List<FirmaHelpModel>>(resp.data.ToString());
         PopupPage popup = new FirmaSearch_Page(new FirmaSearch_VM(new ListeSearchFirmaParameterModel()
         {
             sEdtKod = Firma,

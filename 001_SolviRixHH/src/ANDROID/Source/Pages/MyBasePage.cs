@@ -1,5 +1,3 @@
-using EllevelIntegrationLibrary.Model;
-using SolviRix.HH.ANDROID.Source.ViewModels;
 using CommunityToolkit.Mvvm.ComponentModel;
 using FmgLib.MauiMarkup;
 using Microsoft.Maui;

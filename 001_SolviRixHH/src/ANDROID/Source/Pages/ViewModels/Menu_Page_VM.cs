@@ -4,7 +4,6 @@ using SolviRix.HH.ANDROID.Source.Models;
 using SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris;
 using SolviRix.HH.ANDROID.Source.Pages.Views;
 using SolviRix.HH.ANDROID.Source.Pages.Views.Giris;
-using SolviRix.HH.ANDROID.Source.Pages.Views.Uretim;
 using SolviRix.HH.ANDROID.Source.Services.Abstract;
 using SolviRix.HH.Core.Helpers;
 using SolviRix.HH.Core.Models.Responses;
@@ -39,7 +38,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels
         /// folder 0.
         /// </summary>
         [ObservableProperty]
-        decimal menuFolder;
+        public decimal menuFolder;
 
         [ObservableProperty]
         string selectedItem;

@@ -26,7 +26,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels
         string defaultLang;
 
         [ObservableProperty]
-        bool actIndActive;
+        public bool actIndActive;
 
         public Settings_Page_VM(IAPIService apiService,ISettingsService settings)
         {

@@ -39,7 +39,7 @@ public class InputBox_Page : PopupPage, IFmgLibHotReload, IPageModel
         // Tapping outside must not close the popup, because only the two buttons complete the
         // pending result.
         CloseWhenBackgroundIsClicked = false; 
-        BackgroundColor(AppColors.PopupBackground);
+        this.BackgroundColor(AppColors.PopupBackground);
 
         this.Caption = Caption;
         this.Prompt = Prompt;

@@ -1,4 +1,3 @@
-using EllevelIntegrationLibrary.WMHH;
 using SolviRix.HH.ANDROID.Source.Components;
 using SolviRix.HH.ANDROID.Source.Pages.Abstract;
 using SolviRix.HH.ANDROID.Source.Pages.ViewModels;

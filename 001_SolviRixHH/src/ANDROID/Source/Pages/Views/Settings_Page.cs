@@ -5,7 +5,6 @@ using Microsoft.Maui.Graphics;
 using System.Windows.Input;
 using SolviRix.HH.ANDROID.Source.Pages.ViewModels;
 using SolviRix.HH.ANDROID.Source.Pages.Abstract;
-using SolviRix.HH.ANDROID.Source.Base;
 
 namespace SolviRix.HH.ANDROID.Source.Pages.Views;
 

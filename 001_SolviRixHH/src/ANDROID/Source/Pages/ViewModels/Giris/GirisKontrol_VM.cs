@@ -4,7 +4,6 @@ using SolviRix.HH.ANDROID.Source.Models;
 using SolviRix.HH.ANDROID.Source.Pages.Views;
 using SolviRix.HH.ANDROID.Source.Pages.Views.Giris;
 using SolviRix.HH.ANDROID.Source.Services.Abstract;
-using SolviRix.HH.ANDROID.Source.Services.Implementation;
 using SolviRix.HH.Core.Models.Helpers;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.DependencyInjection;
@@ -79,7 +78,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
         [ObservableProperty] public string sSQL;
         [ObservableProperty] public string edtKat_Text;
         [ObservableProperty] public List<string> slListe;
-        [ObservableProperty] public List<EllevelIntegrationLibrary.WMModels.PERSONEL> persYetkiliList;
+        [ObservableProperty] public List<SolviRix.HH.Core.Models.Pages.TPERSONELClass> persYetkiliList;
 
         [ObservableProperty] public bool bKatKon;
         [ObservableProperty] public bool bASY;

@@ -3,8 +3,6 @@ using SolviRix.HH.ANDROID.Source.Pages.ViewModels;
 using FmgLib.MauiMarkup;
 using Microsoft.Maui.Layouts;
 using System.Collections.Generic;
-using SolviRix.HH.ANDROID.Source.Components.Layout;
-using SolviRix.HH.ANDROID.Source.Pages.Views.Common;
 using SolviRix.HH.ANDROID.Source.Pages.Abstract;
 
 namespace SolviRix.HH.ANDROID.Source.Pages.Views.General;

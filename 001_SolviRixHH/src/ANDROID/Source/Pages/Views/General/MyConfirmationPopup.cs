@@ -1,6 +1,5 @@
 using SolviRix.HH.ANDROID.Source.Pages.ViewModels.General;
 using Mopups.Interfaces;
-using SolviRix.HH.ANDROID.Source.Pages.Views.Common;
 using SolviRix.HH.ANDROID.Resources.Styles;
 using FmgLib.MauiMarkup;
 using SolviRix.HH.ANDROID.Source.Pages.ViewModels;

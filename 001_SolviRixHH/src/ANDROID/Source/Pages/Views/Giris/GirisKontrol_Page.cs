@@ -1,15 +1,10 @@
-using EllevelIntegrationLibrary.DeviceIntegrationLibrary;
-using SolviRix.HH.ANDROID.Resources.Strings;
 using SolviRix.HH.ANDROID.Source.Components;
 using SolviRix.HH.ANDROID.Source.Pages.Abstract;
 using SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris;
-using SolviRix.HH.Core.Source;
-using SolviRix.HH.Core.Source.Interfaces;
 using FmgLib.MauiMarkup;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
-using SolviRix.HH.ANDROID.Source.Components.ToplamaListeler;
 using SolviRix.HH.ANDROID.Resources.Styles;
 
 namespace SolviRix.HH.ANDROID.Source.Pages.Views.Giris;

@@ -31,6 +31,7 @@ public class GirisPaletOkut_Page : PopupPage, IFmgLibHotReload, IPageModel
         BindingContext = viewModel;
         this.InitializeHotReload();
         this.isComplete = isComplete;
+        viewModel.isComplete = isComplete;
     }
     
     /// <summary>

@@ -12,6 +12,7 @@ using SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris;
 using Microsoft.Maui.Graphics;
 using SolviRix.HH.ANDROID.Source.Components;
 using SolviRix.HH.ANDROID.Resources.Styles;
+using SolviRix.HH.Core.Models.Helpers;
 using Microsoft.Maui.Layouts;
 
 /// <summary>
@@ -87,7 +88,7 @@ public class GirisTipiSec_Page : PopupPage, IFmgLibHotReload, IQueryAttributable
                                     Children =
                                     {                                                          
                                         new Label()
-                                            .Text(p => p.Path(nameof(MenuPageItem.Value)))
+                                            .Text(p => p.Path(nameof(KodValueModel.Value)))
                                             .TextColor(Colors.Black)
                                             .FontSize(20)
                                             .FontAttributes(FontAttributes.Bold)
@@ -95,7 +96,7 @@ public class GirisTipiSec_Page : PopupPage, IFmgLibHotReload, IQueryAttributable
                                             .VerticalOptions(LayoutOptions.Center)
                                             .Margin(6, 0, 0, 0),
                                         new Label()                                            
-                                            .Text(p => p.Path(nameof(MenuPageItem.Kod)))
+                                            .Text(p => p.Path(nameof(KodValueModel.Kod)))
                                             .IsVisible(false)
                                     }
                                 }

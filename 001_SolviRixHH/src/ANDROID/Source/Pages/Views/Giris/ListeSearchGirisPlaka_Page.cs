@@ -1,10 +1,7 @@
 using System.Runtime.CompilerServices;
-using EllevelIntegrationLibrary.BO;
-using SolviRix.HH.ANDROID.Resources.Locolizations;
 using SolviRix.HH.ANDROID.Resources.Styles;
 using SolviRix.HH.ANDROID.Source;
 using SolviRix.HH.ANDROID.Source.Components;
-using SolviRix.HH.ANDROID.Source.Navigation;
 using SolviRix.HH.ANDROID.Source.Pages.Abstract;
 using SolviRix.HH.ANDROID.Source.Pages.ViewModels;
 using SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris;

@@ -8,9 +8,6 @@ using Mopups.Pages;
 using SolviRix.HH.ANDROID.Source.Pages.Abstract;
 using SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris;
 using SolviRix.HH.ANDROID.Resources.Styles;
-using SolviRix.HH.ANDROID.Models.ComponentModel;
-using static SolviRix.HH.Core.Systems.CoreStatic.CoreDynamicMethods;
-using SolviRix.HH.Core.Utilities.Localization;
 
 using static Microsoft.Maui.Controls.Grid;
 

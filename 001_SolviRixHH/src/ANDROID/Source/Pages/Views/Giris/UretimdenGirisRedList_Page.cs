@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using CommunityToolkit.Maui.Core;
 using FmgLib.MauiMarkup;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
@@ -10,12 +9,8 @@ using Mopups.Pages;
 using SolviRix.HH.ANDROID.Source.Pages.Abstract;
 using SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris;
 using SolviRix.HH.ANDROID.Resources.Styles;
-using SolviRix.HH.Core.Systems;
-using SolviRix.HH.ANDROID.Source.Other_Classes.Views;
 
 using static Microsoft.Maui.Controls.Grid;
-using SolviRix.HH.Core.Utilities.Localization;
-using SolviRix.HH.ANDROID.Models.ComponentModel;
 
 namespace SolviRix.HH.ANDROID.Source.Pages.Views.Giris;
 
