@@ -22,10 +22,9 @@ public static class DBProceduresApi
         {
             var q = JsonConvert.DeserializeObject<UretimOnayRequest>(r.Decrypted());
             var g = r.Db.Row("SELECT * " + Open + " AND PGPNUM=@p1 ORDER BY PGUTKN DESC", r.S.Company, (long)q.nPaletNo) ?? throw r.Err("errHHPal1");
-            if (Active(r, q.nPaletNo)) throw r.Err("errHHPaletKayitli");
             var c = r.Db.Row(CellAt + "AND YKORID=@p2 AND YYON=@p3 AND YKAT=@p4 AND YGOZ=@p5", r.S.Company, r.S.Depo, q.sKorid, q.sYon, (int)q.nKat, (int)q.nGoz)
                 ?? throw r.Err("errHHCellNotFound");
-            if (CellFault(c) is { } fault) throw r.Err(fault);
+            if (EntryFault(r, g, c) is { } fault) throw r.Err(fault);
             r.Db.Tran(() =>
             {
                 r.Db.Exec("INSERT INTO PAL_ACTIVE (TPALET, TSIRKD, TDEPO, TSKU, TMIK01, TLOTN, TLOT2, TLOT3, TPALTIP, TPALSKU, TBOLGE, TKORID, TYON, TKAT, TGOZ, TCELLID, " +
@@ -71,7 +70,7 @@ public static class DBProceduresApi
                 if (r.Db.Exec("UPDATE SKUPICKAREA SET SPMIK=SPMIK+@p7 WHERE SPSKOD=@p0 AND SPDEPO=@p1 AND SPSKU=@p2 AND SPKOR=@p3 AND SPYON=@p4 AND SPKAT=@p5 AND SPGOZ=@p6", key) == 0)
                     r.Db.Exec("INSERT INTO SKUPICKAREA (SPSKOD, SPDEPO, SPSKU, SPKOR, SPYON, SPKAT, SPGOZ, SPMIK, SPLOT, SPLOT2, SPLOT3) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10)", key);
                 r.Db.Exec("UPDATE PAL_ACTIVE SET TPSTAT=0 WHERE TSIRKD=@p0 AND TPALET=@p1", r.S.Company, p["TPALET"]);
-                r.Db.Exec("UPDATE CELL SET YBUL=max(YBUL-1,0), YSTAT=CASE WHEN YBUL-1>0 THEN 1 ELSE 0 END WHERE YID=@p0", c["YID"]);
+                r.Db.Exec("UPDATE CELL SET YBUL=max(YBUL-1,0), YSTAT=CASE WHEN YBUL-1>0 THEN 1 ELSE 0 END WHERE YID=@p0", p["TCELLID"]);
             });
             return 1;
         });
@@ -82,24 +81,26 @@ public static class DBProceduresApi
             MyAPIResult No(string kod) => new() { data = false, message = r.Msg(kod) };
             var g = r.Db.Row("SELECT * " + Open + " AND PGUTKN=@p1", r.S.Company, (long)r.QD("nUrtNo"));
             if (g == null) return No("errHHPal1");
-            if (Active(r, Convert.ToDouble(g["PGPNUM"]))) return No("errHHPaletKayitli");
             var c = r.Db.Row(CellAt + "AND YID=@p2", r.S.Company, r.S.Depo, (long)r.QD("nCellID"));
             if (c == null) return No("errHHCellNotFound");
-            if (CellFault(c) is { } fault) return No(fault);
-            if (Convert.ToInt32(c["YTIP"]) == 3)
-                return Convert.ToInt64(r.Db.Scalar("SELECT COUNT(1) FROM SKUPICKAREA WHERE SPSKOD=@p0 AND SPDEPO=@p1 AND SPSKU=@p2 AND SPKOR=@p3 AND SPYON=@p4 AND SPKAT=@p5 AND SPGOZ=@p6",
-                    r.S.Company, r.S.Depo, g["PGSATK"], c["YKORID"], c["YYON"], c["YKAT"], c["YGOZ"])) > 0 ? (object)true : No("errHHAdresFarkli");
-            var cepten = Convert.ToInt32(r.Db.Scalar("SELECT ifnull(CAS074,0) FROM WHMASTER WHERE CASKOD=@p0 AND CADKOD=@p1", r.S.Company, r.S.Depo) ?? 0);
-            return Db.Str(c["BLYED1"]) is "I" or "C" || cepten != 0 ? (object)true : No("errHHAdresGirisDegil");
+            return EntryFault(r, g, c) is { } fault ? No(fault) : (object)true;
         });
     }
 
     static bool Active(Req r, double palet) => Convert.ToInt64(r.Db.Scalar("SELECT COUNT(1) FROM PAL_ACTIVE WHERE TSIRKD=@p0 AND TPALET=@p1", r.S.Company, (long)palet)) > 0;
 
-    static string CellFault(Dictionary<string, object> c) => Convert.ToInt32(c["YSTAT"]) switch
+    /// <summary>Why the waiting pallet g may not go into cell c (a message code), or null.</summary>
+    static string EntryFault(Req r, Dictionary<string, object> g, Dictionary<string, object> c)
     {
-        9 => "errHHAdresKullanimDisi",
-        2 when Convert.ToInt32(c["YTIP"]) != 3 => "errHHAdresDolu",
-        _ => Convert.ToInt32(c["YSAYREZ"]) > 0 ? "errHHAdresSayimda" : null,
-    };
+        if (Active(r, Convert.ToDouble(g["PGPNUM"]))) return "errHHPaletKayitli";
+        var pick = Convert.ToInt32(c["YTIP"]) == 3;
+        if (Convert.ToInt32(c["YSTAT"]) == 9) return "errHHAdresKullanimDisi";
+        if (Convert.ToInt32(c["YSTAT"]) == 2 && !pick) return "errHHAdresDolu";
+        if (Convert.ToInt32(c["YSAYREZ"]) > 0) return "errHHAdresSayimda";
+        if (pick)
+            return Convert.ToInt64(r.Db.Scalar("SELECT COUNT(1) FROM SKUPICKAREA WHERE SPSKOD=@p0 AND SPDEPO=@p1 AND SPSKU=@p2 AND SPKOR=@p3 AND SPYON=@p4 AND SPKAT=@p5 AND SPGOZ=@p6",
+                r.S.Company, r.S.Depo, g["PGSATK"], c["YKORID"], c["YYON"], c["YKAT"], c["YGOZ"])) > 0 ? null : "errHHAdresFarkli";
+        var cepten = Convert.ToInt32(r.Db.Scalar("SELECT ifnull(CAS074,0) FROM WHMASTER WHERE CASKOD=@p0 AND CADKOD=@p1", r.S.Company, r.S.Depo) ?? 0);
+        return Db.Str(c["BLYED1"]) is "I" or "C" || cepten != 0 ? null : "errHHAdresGirisDegil";
+    }
 }

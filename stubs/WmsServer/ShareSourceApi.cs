@@ -163,9 +163,9 @@ public static class ShareSourceApi
         "SELECT PR_PARDEG, PR_VALUE FROM tbl_PARAMETERS WHERE PR_SIRKET=@p0 AND PR_PARKOD=@p1 AND PR_DEPO IN ('',@p2) AND PR_HARKOD IN ('',@p3) ORDER BY PR_HARKOD<>'' DESC, PR_DEPO<>'' DESC",
         r.S.Company, parkod, depo ?? "", harkod ?? "");
 
-    /// <summary>SKU code of a code or a barcode; null when unknown.</summary>
+    /// <summary>SKU code of a code or a barcode (also as a GTIN-14 with leading zeros); null when unknown.</summary>
     public static string SkuCode(Req r, string text) => r.Db.Scalar(
-        "SELECT MARGFK FROM SKUMASTER WHERE MSIRKD=@p0 AND MARGFK=@p1 UNION ALL SELECT SBSKU FROM SKUBARCODE WHERE SBSKOD=@p0 AND SBBARK=@p1", r.S.Company, text?.Trim()) as string;
+        "SELECT MARGFK FROM SKUMASTER WHERE MSIRKD=@p0 AND MARGFK=@p1 UNION ALL SELECT SBSKU FROM SKUBARCODE WHERE SBSKOD=@p0 AND SBBARK IN (@p1, ltrim(@p1, '0'))", r.S.Company, text?.Trim()) as string;
 
     static long NextPallet(Req r) => Convert.ToInt64(r.Db.Scalar("UPDATE COUNTERS SET CNTVAL=CNTVAL+1 WHERE CNTKOD='PALNO' AND CNTSKOD=@p0 RETURNING CNTVAL", r.S.Company));
 

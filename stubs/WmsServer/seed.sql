@@ -91,7 +91,7 @@ INSERT INTO PAL_GIRIS (PGSKOD, PGAKOD, PGPNUM, PGSATK, PGHTIP, PGPTIP, PGUTAR, P
  ('01', '10', 1000008, '1004', '101', 'EU', strftime('%Y%m%d', 'now', '-1 days'), 85000, 20, '', '', '', 0, 0),           -- weights to read
  ('01', '10', 1000009, '1001', '101', 'EU', strftime('%Y%m%d', 'now', '-1 days'), 86000, 480, 'L2401', '', 'F003', 0, 0), -- barred owner
  ('01', '10', 1000010, '1001', '101', 'EU', strftime('%Y%m%d', 'now', '-400 days'), 87000, 480, 'L2401', '', '', 0, 0),   -- shelf life over
- ('01', '10', 1000011, '1001', '101', 'EU', 0, 88000, 480, 'L2402', '', '', 0, strftime('%Y%m%d', 'now', '+300 days')),   -- date from expiry
+ ('01', '10', 1000011, '1001', '101', 'EU', 0, 88000, 480, 'L2402', '', '', 0, strftime('%Y%m%d', 'now', '+345 days')),   -- date from expiry
  ('01', '10', 1000012, '1002', '101', 'EU', strftime('%Y%m%d', 'now', '-1 days'), 89000, 100, '', '', '', 0, 0);          -- ready
 INSERT INTO PAL_GIRIS_DETAIL (PGDPALNO, PGDSERI, PGDSKOD, PGDSKU, PGDUTAR, PGDUNO, PGDAGR, PGSTAT) VALUES
  (1000006, 'SN-0001', '01', '1003', strftime('%Y%m%d', 'now', '-1 days'), 6, 0, 0), (1000006, 'SN-0002', '01', '1003', strftime('%Y%m%d', 'now', '-1 days'), 6, 0, 0);

@@ -59,7 +59,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels
 
                 // Reaching the success alert depends on GetDataAsync throwing on a failed
                 // connection; its result is not checked.
-                await apiService.GetDataAsync(targetUrl);                
+                await apiService.GetDataAsync(targetUrl, false);                
 
                 await Microsoft.Maui.Controls.Shell.Current.DisplayAlert("Bilgi", "API Test Başarılı...", "Ok");
 
