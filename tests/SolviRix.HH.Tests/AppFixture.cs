@@ -105,6 +105,9 @@ public sealed class AppFixture : IAsyncLifetime
         {
             foreach (var popup in Mopups.Services.MopupService.Instance.PopupStack.Reverse())
                 await Mopups.Services.MopupService.Instance.RemovePageAsync(popup);
+            // An alert popup disables the page under it until its button is pressed.
+            foreach (var page in Shell.Current.Navigation.NavigationStack.Where(p => p != null))
+                page.IsEnabled = true;
             await Service<ISettingsService>().SetSecureStorage("APIUrl", "");
             await Shell.Current.Navigation.PopToRootAsync();
         });

@@ -65,8 +65,8 @@ public class SettingsStartTests(AppFixture app) : AppTest(app)
         await app.Host.IdleAsync();
         Assert.Equal("Hata: Depo Seçiniz. [Ok]", app.Host.Alerts.Last());
 
-        await app.Host.RunAsync(async () => Find<ListView>(page).Single().SelectedItem = ((IEnumerable<DepoListResult>)Find<ListView>(page).Single().ItemsSource).Last());
-        Assert.Equal(("20", "01", "Fabrika Depo"), (Common.UserDepo, Common.Company, Common.warehouseName));
+        await app.Host.RunAsync(async () => Find<ListView>(page).Single().SelectedItem = ((IEnumerable<DepoListResult>)Find<ListView>(page).Single().ItemsSource).First());
+        Assert.Equal(("10", "01", "Merkez Depo"), (Common.UserDepo, Common.Company, Common.warehouseName));
         await app.Host.RunAsync(async () => ((IButtonController)enter).SendClicked());
         await app.Host.IdleAsync();
         Assert.IsType<Login_Page>(app.Host.CurrentPage);
