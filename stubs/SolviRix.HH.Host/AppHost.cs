@@ -1,6 +1,7 @@
 // Stands in for the Android device and MAUI's renderer: starts the app as the device would, gives
 // its window and shell handlers, shows alerts and screens as text and drives the controls.
 using System.Collections;
+using System.Reflection;
 using System.Text;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui;
@@ -16,7 +17,7 @@ public sealed class AppHost
 {
     static readonly UiLoop loop = new();
     Window window;
-    int reported;
+    readonly List<string> events = new();
     (string text, TaskCompletionSource<bool> answer)? question;
 
     /// <summary>Every alert the app showed, as "Title: message [buttons]" (with the answer given).</summary>
@@ -37,7 +38,8 @@ public sealed class AppHost
         DispatcherProvider.SetCurrent(loop);
         await loop.Run(async () =>
         {
-            // A new start shows no popups left over from an earlier one in this process.
+            // A new start begins as a new process would: no routes and no popups left from an earlier one.
+            typeof(Routing).GetMethod("Clear", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
             foreach (var popup in MopupService.Instance.PopupStack.ToList()) await MopupService.Instance.RemovePageAsync(popup);
             var mauiApp = SolviRix.HH.ANDROID.MauiProgram.CreateMauiApp();
             var context = new MauiContext(new HostServices(mauiApp.Services.CreateScope().ServiceProvider, host.ShowAlert));
@@ -46,13 +48,18 @@ public sealed class AppHost
             host.window = (Window)((IApplication)app).CreateWindow(new ActivationState(context));
             host.window.Handler = Connect(new HostWindowHandler(), context);
             host.window.Page.Handler = Connect(new HostViewHandler(), context);
-            // Pages shown later get a handler too, as a renderer gives them; alerts need it.
-            app.DescendantAdded += (_, e) => { if (e.Element is Page { Handler: null } p) p.Handler = Connect(new HostViewHandler(), context); };
+            // Pages shown later get a handler too, as a renderer gives them (alerts need it).
+            app.DescendantAdded += (_, e) => { if (e.Element is Page { Handler: null } page) page.Handler = Connect(new HostViewHandler(), context); };
             ((IWindow)host.window).Created();
             ((IWindow)host.window).Activated();
-            if (host.window.Page is Shell shell && shell.CurrentItem?.CurrentItem?.CurrentItem is IShellContentController content)
-                content.GetOrCreateContent();
-            ((IPageController)host.window.Page).SendAppearing();
+            // Screen changes go to the console log as the shell reports them, and the first page as it
+            // is realised (placed before what its appearing did; the shell's late report of it is left out).
+            var shell = (Shell)host.window.Page;
+            shell.Navigated += (_, e) => { if (e.Source != ShellNavigationSource.ShellItemChanged) lock (host.events) host.events.Add("-> " + shell.CurrentPage.GetType().Name); };
+            var at = host.events.Count;
+            var first = ((IShellContentController)shell.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent();
+            lock (host.events) host.events.Insert(at, "-> " + first.GetType().Name);
+            ((IPageController)shell).SendAppearing();
             return 0;
         });
         await host.IdleAsync();
@@ -81,8 +88,8 @@ public sealed class AppHost
     Task<bool> ShowAlert(Page page, AlertArguments a)
     {
         var text = $"{a.Title}: {a.Message} [{string.Join(" / ", new[] { a.Accept, a.Cancel }.Where(b => b != null))}]";
-        if (a.Accept == null || a.Cancel == null) { lock (Alerts) Alerts.Add(text); return Task.FromResult(a.Accept != null); }
-        if (AlertAnswer is bool answer) { lock (Alerts) Alerts.Add(text + (answer ? " -> yes" : " -> no")); return Task.FromResult(answer); }
+        if (a.Accept == null || a.Cancel == null) { Log(text); return Task.FromResult(a.Accept != null); }
+        if (AlertAnswer is bool answer) { Log(text + (answer ? " -> yes" : " -> no")); return Task.FromResult(answer); }
         question = (text, new TaskCompletionSource<bool>());
         return question.Value.answer.Task;
     }
@@ -91,9 +98,11 @@ public sealed class AppHost
     {
         var (text, answer) = question.Value;
         question = null;
-        lock (Alerts) Alerts.Add(text + (yes ? " -> yes" : " -> no"));
+        Log(text + (yes ? " -> yes" : " -> no"));
         answer.SetResult(yes);
     }
+
+    void Log(string alert) { lock (events) { Alerts.Add(alert); events.Add("!! " + alert); } }
 
     /// <summary>The top popup or else the current Shell page as text, its controls numbered as the commands take them.</summary>
     public string Render() => OnUi(() =>
@@ -102,8 +111,7 @@ public sealed class AppHost
         var page = CurrentPage;
         if (page == null) return "(no page)";
         sb.AppendLine($"== {(page is Mopups.Pages.PopupPage ? "popup " : "")}{page.GetType().Name}{(string.IsNullOrEmpty(page.Title) ? "" : " \"" + page.Title + "\"")}{(page.IsEnabled ? "" : " (disabled)")} ==");
-        var controls = new List<View>();
-        Walk(page, sb, controls);
+        Walk(page, sb, new List<View>());
         if (question != null) sb.AppendLine($"?? {question.Value.text}  -> answer yes or no");
         return sb.ToString();
     });
@@ -122,8 +130,7 @@ public sealed class AppHost
         switch (e)
         {
             case Label l:
-                var text = l.Text ?? l.FormattedText?.ToString();
-                if (!string.IsNullOrWhiteSpace(text)) sb.AppendLine("  " + text);
+                if (!string.IsNullOrWhiteSpace(l.Text)) sb.AppendLine("  " + l.Text);
                 break;
             case Entry en:
                 sb.AppendLine($"  {Num(en)} entry{(string.IsNullOrEmpty(en.Placeholder) ? "" : " (" + en.Placeholder + ")")}: {(en.IsPassword ? new string('*', en.Text?.Length ?? 0) : en.Text)}{(en.IsReadOnly ? " (read-only)" : "")}");
@@ -157,14 +164,12 @@ public sealed class AppHost
         var rows = new List<(object, string)>();
         foreach (var item in lv.ItemsSource as IEnumerable ?? Array.Empty<object>())
         {
-            var template = lv.ItemTemplate is DataTemplateSelector sel ? sel.SelectTemplate(item, lv) : lv.ItemTemplate;
             var text = item?.ToString();
-            if (template?.CreateContent() is Cell cell)
+            if (lv.ItemTemplate?.CreateContent() is ViewCell { View: not null } cell)
             {
                 cell.BindingContext = item;
                 var sb = new StringBuilder();
-                if (cell is TextCell tc) sb.AppendLine("  " + tc.Text).AppendLine("  " + tc.Detail);
-                else if (cell is ViewCell vc && vc.View != null) Walk(vc.View, sb, new List<View>());
+                Walk(cell.View, sb, new List<View>());
                 text = string.Join(" | ", sb.ToString().Split('\n').Select(s => s.Trim()).Where(s => s.Length > 0));
             }
             rows.Add((item, text));
@@ -185,7 +190,7 @@ public sealed class AppHost
         await IdleAsync();
         var sb = new StringBuilder();
         if (reply != null) sb.AppendLine(reply);
-        lock (Alerts) { foreach (var a in Alerts.Skip(reported)) sb.AppendLine("!! " + a); reported = Alerts.Count; }
+        lock (events) { events.ForEach(e => sb.AppendLine(e)); events.Clear(); }
         sb.Append(QuitRequested ? "(the app has quit)\n" : Render());
         return sb.ToString();
     }
@@ -217,7 +222,8 @@ public sealed class AppHost
         {
             case ("type", Entry entry):
                 if (entry.IsReadOnly) return $"entry {n} is read-only";
-                entry.Text = parts.Length > 2 ? parts[2] : "";
+                // The platform text box shows the text transformed, and hands that back as Text.
+                entry.Text = entry.UpdateFormsText(parts.Length > 2 ? parts[2] : "", entry.TextTransform);
                 entry.SendCompleted();
                 return null;
             case ("tap", Button button):

@@ -101,6 +101,9 @@ public sealed class AppFixture : IAsyncLifetime
     /// </summary>
     public async Task Reset()
     {
+        // An app that has quit is started again, as the device would.
+        if (Host.QuitRequested)
+            Host = await AppHost.StartAsync(Path.Combine(DataDir, "device"));
         await Host.RunAsync(async () =>
         {
             foreach (var popup in Mopups.Services.MopupService.Instance.PopupStack.Reverse())

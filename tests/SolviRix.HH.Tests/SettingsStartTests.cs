@@ -43,7 +43,7 @@ public class SettingsStartTests(AppFixture app) : AppTest(app)
     }
 
     [Fact]
-    public async Task Start_enter_needs_a_picked_warehouse_and_then_opens_login()
+    public async Task Start_enter_needs_a_picked_warehouse_and_then_opens_login_and_close_quits()
     {
         await app.BehindLicence();
         var page = await app.Host.RunAsync(async () =>
@@ -70,6 +70,9 @@ public class SettingsStartTests(AppFixture app) : AppTest(app)
         await app.Host.RunAsync(async () => ((IButtonController)enter).SendClicked());
         await app.Host.IdleAsync();
         Assert.IsType<Login_Page>(app.Host.CurrentPage);
+
+        await app.Host.RunAsync(async () => ((IButtonController)Find<Button>(page).First(b => b.Text == "Vazgeç")).SendClicked());
+        Assert.True(app.Host.QuitRequested);
     }
 
     internal static IEnumerable<T> Find<T>(Element root) =>
