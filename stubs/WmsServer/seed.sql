@@ -18,7 +18,7 @@ INSERT INTO COUNTERS VALUES ('01', 'PALNO', 2000000);
 INSERT INTO tbl_PARAMETERS (PR_SIRKET, PR_DEPO, PR_HARKOD, PR_PARKOD, PR_PARDEG, PR_VALUE, PR_TEXT) VALUES
  ('01', '', '', '002', 0, 0, ''), ('01', '', '', '032', 0, 0, ''), ('01', '', '', '033', 0, 0, ''), ('01', '', '', '034', 0, 0, ''),
  ('01', '', '', '035', 1, 0, ''), ('01', '', '', '036', 1, 0, ''), ('01', '', '', '037', 1, 0, ''), ('01', '', '', '076', 0, 0, ''),
- ('01', '', '', '429', 0, 0, ''), ('01', '', '', '490', 0, 0, ''),
+ ('01', '', '', '429', 0, 0, ''), ('01', '', '', '490', 1, 0, ''),
  ('01', '', '', '301', 0, 0, ''), ('01', '', '', '302', 1, 0, ''), ('01', '', '', '303', 1, 0, ''), ('01', '', '', '304', 0, 0, ''),
  ('01', '', '', '305', 1, 0, ''), ('01', '', '', '306', 1, 0, ''), ('01', '', '', '307', 0, 0, ''), ('01', '', '', '308', 1, 0, ''),
  ('01', '', '', '309', 0, 0, ''), ('01', '', '', '310', 0, 0, ''), ('01', '', '', '311', 1, 0, ''),
@@ -34,9 +34,11 @@ INSERT INTO tbl_PARAMETERS (PR_SIRKET, PR_DEPO, PR_HARKOD, PR_PARKOD, PR_PARDEG,
 -- 202 free receipt: ASY mode (007 and 020), no contents question (022 = 0).
  ('01', '', '202', '007', 1, 0, ''), ('01', '', '202', '020', 1, 0, ''), ('01', '', '202', '005', 1, 0, ''), ('01', '', '202', '006', 1, 0, ''),
  ('01', '', '202', '008', 1, 0, ''), ('01', '', '202', '128', 1, 0, ''), ('01', '', '202', '022', 0, 0, ''),
--- 203 returns: waybill and supplier hidden, date and plate shown, no contents question.
+-- 203 returns: waybill and supplier hidden, date and plate shown (hidden too in warehouse 20),
+-- default address (159: cell 1), no contents question.
  ('01', '', '203', '005', 1, 0, ''), ('01', '', '203', '001', 0, 0, ''), ('01', '', '203', '006', 0, 0, ''), ('01', '', '203', '007', 0, 0, ''),
- ('01', '', '203', '008', 1, 0, ''), ('01', '', '203', '020', 0, 0, ''), ('01', '', '203', '128', 0, 0, '');
+ ('01', '', '203', '008', 1, 0, ''), ('01', '', '203', '020', 0, 0, ''), ('01', '', '203', '128', 0, 0, ''), ('01', '', '203', '159', 1, 1, ''),
+ ('01', '20', '203', '006', 1, 0, ''), ('01', '20', '203', '007', 1, 0, '');
 
 -- SKUs: 1001 plain (lot 1, 12 in a case, pick cell), 1002 two pallet types, 1003 serial numbers,
 -- 1004 weighed, 1005 on hold for entry; P-EU/P-US wooden pallets. Unknown barcode: 8690000099999.
@@ -58,7 +60,7 @@ INSERT INTO SKUREFP VALUES ('01', '1002', '1001');
 INSERT INTO PALTIP VALUES ('EU', 'Euro Palet 80x120'), ('US', 'Amerikan Palet 100x120');
 INSERT INTO SKUPALP (SPSKOD, SPMKOD, SPPKOD, SPDEPO, SPPMIK, SPDEF) VALUES ('01', '1001', 'EU', '', 480, 1), ('01', '1002', 'EU', '', 100, 1),
  ('01', '1002', 'US', '', 120, 0), ('01', '1003', 'EU', '', 20, 1), ('01', '1004', 'EU', '', 40, 1), ('01', '1005', 'EU', '', 480, 1);
-INSERT INTO PALSKU VALUES ('01', 'EU', 'P-EU'), ('01', 'US', 'P-US');
+INSERT INTO PALSKU VALUES ('01', 'EU', 'P-EU'), ('01', 'US', 'P-US'), ('01', 'US', 'P-EU');
 INSERT INTO LOTMASTER VALUES ('01', 1, 'L2401', 'Ocak partisi'), ('01', 1, 'L2402', 'Şubat partisi');
 
 INSERT INTO BOLGEMASTER VALUES ('01', '10', 'GI', 'Giriş Alanı', 'I'), ('01', '10', 'GC', 'Cross-dock', 'C'), ('01', '10', 'RF', 'Raf Alanı', 'S'),
@@ -93,12 +95,16 @@ INSERT INTO PAL_GIRIS (PGSKOD, PGAKOD, PGPNUM, PGSATK, PGHTIP, PGPTIP, PGUTAR, P
  ('01', '10', 1000010, '1001', '101', 'EU', strftime('%Y%m%d', 'now', '-400 days'), 87000, 480, 'L2401', '', '', 0, 0),   -- shelf life over
  ('01', '10', 1000011, '1001', '101', 'EU', 0, 88000, 480, 'L2402', '', '', 0, strftime('%Y%m%d', 'now', '+345 days')),   -- date from expiry
  ('01', '10', 1000012, '1002', '101', 'EU', strftime('%Y%m%d', 'now', '-1 days'), 89000, 100, '', '', '', 0, 0);          -- ready
+-- 1000013: control barcode to read (490).
+INSERT INTO PAL_GIRIS (PGSKOD, PGAKOD, PGPNUM, PGSATK, PGHTIP, PGPTIP, PGUTAR, PGUZMN, PGPMIK, PGLOTN, PGEXBARCODE) VALUES
+ ('01', '10', 1000013, '1001', '101', 'EU', strftime('%Y%m%d', 'now', '-1 days'), 90000, 480, 'L2401', 'KB1000013');
 INSERT INTO PAL_GIRIS_DETAIL (PGDPALNO, PGDSERI, PGDSKOD, PGDSKU, PGDUTAR, PGDUNO, PGDAGR, PGSTAT) VALUES
  (1000006, 'SN-0001', '01', '1003', strftime('%Y%m%d', 'now', '-1 days'), 6, 0, 0), (1000006, 'SN-0002', '01', '1003', strftime('%Y%m%d', 'now', '-1 days'), 6, 0, 0);
 INSERT INTO PAL_ACTIVE VALUES (1000003, '01', '10', '1001', 480, 'L2401', '', '', 'EU', 'P-EU', 'GI', '01', 'A', 1, 3, 4, 1,
  strftime('%Y%m%d', 'now', '-30 days'), 0, '', 0, 3, 0, strftime('%Y%m%d', 'now', '-30 days'));
 INSERT INTO STOKHAREKET (CSSKOD, CSHAMB, CSHTIP, CSPALN, CSSKU, CSMIKT, CSTARIH, CSPERS) VALUES ('01', '10', '101', 1000003, '1001', 480, strftime('%Y%m%d', 'now', '-30 days'), 1001);
-INSERT INTO ENT011 VALUES ('BZ', 'AZ4', 1000020, '1001', strftime('%Y%m%d', 'now', '-1 days'), 100000, 480, 40, strftime('%Y%m%d', 'now', '-1 days'), 110000);
+INSERT INTO ENT011 VALUES ('BZ', 'AZ4', 1000020, '1001', strftime('%Y%m%d', 'now', '-1 days'), 100000, 480, 40, strftime('%Y%m%d', 'now', '-1 days'), 110000),
+ ('BZ', 'AZ4', 1000003, '1002', strftime('%Y%m%d', 'now', '-1 days'), 100500, 100, 25, strftime('%Y%m%d', 'now', '-1 days'), 110500);   -- number of an active pallet, labelled anew
 INSERT INTO URT_FIRKISIT VALUES ('01', '10', 'F003');
 INSERT INTO URT_REDNEDEN VALUES ('01', 1, 'Hasarlı ürün'), ('01', 2, 'Yanlış ürün'), ('01', 3, 'Eksik miktar');
 INSERT INTO WO_MASTER (WMSKOD, WMISNO) VALUES ('01', 'IE0001');

@@ -36,6 +36,9 @@ public class LoginMenuTests(AppFixture app) : AppTest(app)
         Assert.Contains(app.Service<IResourcesService>().GetMessage(code), screen);
         Assert.IsType<Login_Page>(Shell.Current.CurrentPage);
         Assert.DoesNotContain(app.Host.Errors, e => e.Contains("Login"));
+        await app.Do("tap 1");
+        await app.Do("tap 3");
+        Assert.IsNotType<Login_Page>(app.Host.CurrentPage);
     }
 
     [Fact]

@@ -28,9 +28,6 @@ public class FirmaSearch_Page : PopupPage, IFmgLibHotReload, IPageModel
         // BindingContext is assigned before Build runs, so every m.Path binding created there
         // resolves against this view model.
         BindingContext = viewModel;
-        // Hot reload calls Build again, which reruns Init and LoadData and replaces Content each
-        // time.
-        this.InitializeHotReload();
 
         // The four editors are created here and stored on the view model, so the view model can
         // read and focus them. Build places these same instances in the Grid. Each is created only
@@ -42,6 +39,9 @@ public class FirmaSearch_Page : PopupPage, IFmgLibHotReload, IPageModel
         // Completed on any of the four editors calls RunSQL, so pressing Enter in any field runs
         // the search again with all the current entries.
         viewModel.edtIL = new("edtIL");
+        // Hot reload calls Build again, which reruns Init and LoadData and replaces Content each
+        // time.
+        this.InitializeHotReload();
     }
 
     /// <summary>
