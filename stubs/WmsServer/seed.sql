@@ -41,7 +41,7 @@ INSERT INTO tbl_PARAMETERS (PR_SIRKET, PR_DEPO, PR_HARKOD, PR_PARKOD, PR_PARDEG,
  ('01', '20', '203', '006', 1, 0, ''), ('01', '20', '203', '007', 1, 0, '');
 
 -- SKUs: 1001 plain (lot 1, 12 in a case, pick cell), 1002 two pallet types, 1003 serial numbers,
--- 1004 weighed, 1005 on hold for entry; P-EU/P-US wooden pallets. Unknown barcode: 8690000099999.
+-- 1004 weighed, 1005 on hold for entry; P-EU/P-US wooden pallets (type US takes either). Unknown barcode: 8690000099999.
 INSERT INTO SKUMASTER (MSIRKD, MARGFK, MAMADA, MKISAD, MBIRIM, MISKOD, MRAFOM, MPLTIP, MPYGRP, MPYUK, MKATSN, MCORAN) VALUES
  ('01', '1001', 'Ayçiçek Yağı 1 L', 'AYCYAG1L', 'AD', 0, 365, 'EU', 0, 0, 1, 12),
  ('01', '1002', 'Zeytinyağı 5 L', 'ZEYYAG5L', 'AD', 0, 540, 'EU', 0, 0, 0, 4),
@@ -81,7 +81,7 @@ INSERT INTO CELL (YID, YSIRKD, YDEPO, YBOLGE, YKORID, YYON, YKAT, YGOZ, YLABEL, 
  (12, '01', '20', 'RF', '03', 'A', 1, 1, 'RF03A00101', 1, '', '', 0, 0, 0, 1);
 INSERT INTO SKUPICKAREA (SPSKOD, SPDEPO, SPSKU, SPKOR, SPYON, SPKAT, SPGOZ, SPMIK) VALUES ('01', '10', '1001', '04', 'A', 1, 1, 0);
 
--- Production pallets (movement type 101); PGUTKN follows the order below (1..12).
+-- Production pallets (movement type 101); PGUTKN follows the order below (1..13).
 INSERT INTO PAL_GIRIS (PGSKOD, PGAKOD, PGPNUM, PGSATK, PGHTIP, PGPTIP, PGUTAR, PGUZMN, PGPMIK, PGLOTN, PGPETK, PGMALK, PGORED, PGEXPDATE) VALUES
  ('01', '10', 1000001, '1001', '101', 'EU', strftime('%Y%m%d', 'now', '-2 days'), 83000, 480, 'L2401', '', '', 0, 0),      -- ready
  ('01', '10', 1000002, '1002', '101', '', strftime('%Y%m%d', 'now', '-2 days'), 90000, 100, '', '', '', 0, 0),           -- ready, no pallet type: type popup

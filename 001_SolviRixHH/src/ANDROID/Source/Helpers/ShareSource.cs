@@ -172,8 +172,8 @@ public class ShareSource
 
     public async Task<MyAPIResult> ExecuteSQL(string Sql)
     {
-        crypt.EncryptString(Sql);
-        var resp = await apiService.GetDataAsync("api/ShareSource/RunListQuery");
+        HttpContent content = new StringContent(JsonConvert.SerializeObject(new EncryptedRequest() { encrText = crypt.EncryptString(Sql) }), Encoding.UTF8, "application/json");
+        var resp = await apiService.PostDataAsync("api/ShareSource/RunListQuery", content);
         return resp;
     }
 
@@ -226,7 +226,7 @@ public class ShareSource
         if (sdata[0] != 'P' || (sdata.Length != 11 && sdata.Length != 9 && sdata.Length != 7))
         {
             if (bShowMessage)
-                throw new Exception("errHHWrongBarcode");
+                throw new Exception(resource.GetMessage("errHHWrongBarcode"));
         }
 
         string sKod = sdata.Substring(1).Trim();
@@ -267,26 +267,24 @@ public class ShareSource
 
     public async Task<double> PaletEtiketiOkut(bool bKarma, bool bKontrol, bool bGirisKontrol)
     {
-        var confTask = new TaskCompletionSource<string>();
         PaletEtiketiOkut_Page popup = new PaletEtiketiOkut_Page(popupNav);
         popup.bKontrol = bKontrol;
         popup.bGirisKontrol = bGirisKontrol;
         popup.sTip = bKarma == true ? "1" : "";
         await popupNav.PushAsync(popup);
 
-        var palRes = await confTask.Task;
+        var palRes = await popup.isComplete.Task;
         if (palRes != "Vazgeç")
-            return Convert.ToDouble(palRes);
+            return Convert.ToDouble(ParsePalletLabel(palRes));
         else
             return 0;
     }
     public async Task<string> InputBox(string Caption, string Prompt, string DefaultValue, int DataLen, int CharCase, bool IsPassword)
     {
-        var confTask = new TaskCompletionSource<string>();
         InputBox_Page popup = new InputBox_Page(popupNav, resource, Caption, Prompt, DefaultValue, DataLen, CharCase, IsPassword);
         await popupNav.PushAsync(popup);
 
-        return await confTask.Task;
+        return await popup.isComplete.Task;
     }
 
     public async Task<bool> CheckGirisSkuTarihKontrol(string sSKU, string sGirTar)
@@ -600,26 +598,28 @@ public class ShareSource
                 throw new Exception(resource.GetMessage("errHHPaletStdYok"));
             case 1:
                 res.sPalTip = await sLookUp("SPPKOD", "SKUPALP", sWhere);
-                res.nPalStd = GetPalletStandartQty(req.sPalTip, req.sSKU);
+                res.nPalStd = await GetPalletStandartQty(req.sPalTip, req.sSKU);
                 break;
             default:
-                var popup = new PaletTipiSec_Page(new PaletTipiSec_VM(req.sSKU, apiService, resource, popupNav));
-                await popupNav.PushAsync(popup);
+                var vm = new PaletTipiSec_VM(req.sSKU, apiService, resource, popupNav);
+                await popupNav.PushAsync(new PaletTipiSec_Page(vm));
+                res.sPalTip = await vm.isComplete.Task;
+                res.nPalStd = await GetPalletStandartQty(res.sPalTip, req.sSKU);
                 break;
         }
         return res;
     }
 
-    public double GetPalletStandartQty(string sPalTip, string sSKU)
+    public async Task<double> GetPalletStandartQty(string sPalTip, string sSKU)
     {
         string sWhere = "";
         if (String.IsNullOrEmpty(sPalTip))
         {
             sWhere = "dbo.ex_func_GetSKUPalTip(" + Quote(Common.Company) + "," + Quote(Common.UserDepo) + "," + Quote(sSKU) + ")";
-            sPalTip = vLookUp(sWhere, "", "").ToString();
+            sPalTip = await vLookUp(sWhere, "", "");
         }
         sWhere = "DBO.ex_func_GetSKUPalStd(" + Quote(Common.Company) + "," + Quote(Common.UserDepo) + "," + Quote(sSKU) + "," + Quote(sPalTip) + ")";
-        return Convert.ToDouble(vLookUp(sWhere, "", "").ToString());
+        return Convert.ToDouble(await vLookUp(sWhere, "", ""));
     }
 
     public async Task<string> GetOneriAdres(string sMamul)
@@ -966,10 +966,9 @@ public class ShareSource
             }
             else
             {
-                var confTask = new TaskCompletionSource<string>();
-                PopupPage popup = new PaletSKUSec_Page(new PaletSKUSec_VM(sSKU, sPalTip, apiService, resource, popupNav));
-                await popupNav.PushAsync(popup);
-                result = await confTask.Task;
+                var vm = new PaletSKUSec_VM(sSKU, sPalTip, apiService, resource, popupNav);
+                await popupNav.PushAsync(new PaletSKUSec_Page(vm));
+                result = await vm.isComplete.Task;
             }
         }
         return result;

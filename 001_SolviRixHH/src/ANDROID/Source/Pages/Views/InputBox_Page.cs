@@ -20,7 +20,7 @@ public class InputBox_Page : PopupPage, IFmgLibHotReload, IPageModel
 {
     private readonly IPopupNavigation popupService;
     IResourcesService resources;
-    TaskCompletionSource<string> isComplete;
+    public TaskCompletionSource<string> isComplete;
 
     private string Message, Caption, Prompt, DefaultValue;
     private int DataLen, CharCase;
@@ -34,8 +34,6 @@ public class InputBox_Page : PopupPage, IFmgLibHotReload, IPageModel
         this.popupService = popupService;
         this.resources = resources;
 
-        this.InitializeHotReload();
-
         // Tapping outside must not close the popup, because only the two buttons complete the
         // pending result.
         CloseWhenBackgroundIsClicked = false; 
@@ -47,6 +45,8 @@ public class InputBox_Page : PopupPage, IFmgLibHotReload, IPageModel
         this.DataLen = DataLen;
         this.CharCase = CharCase;
         this.IsPassword = IsPassword;
+
+        this.InitializeHotReload();
     }
 
     async public void Build()
@@ -56,7 +56,7 @@ public class InputBox_Page : PopupPage, IFmgLibHotReload, IPageModel
 
         MyEntry textEntry = new("Giris");
 
-        // CharCase 1 forces uppercase and any other value forces lowercase.
+        // CharCase 1 forces uppercase, 2 lowercase, and 0 leaves the text as typed.
         Content = new Frame()
                     .HeightRequest(300)
                     .WidthRequest(600)
@@ -67,14 +67,14 @@ public class InputBox_Page : PopupPage, IFmgLibHotReload, IPageModel
                     .Children(
                     new MyLabel("Caption").Text(Caption).FontSize(12).HorizontalOptions(LayoutOptions.Center).VerticalOptions(LayoutOptions.Center).Row(0).Column(0).ColumnSpan(2),
                     new MyLabel("Prompt").Text(Prompt).FontSize(16).HorizontalOptions(LayoutOptions.Center).VerticalOptions(LayoutOptions.Center).Row(1).Column(0).ColumnSpan(2),
-                    textEntry.Row(1).Column(0).ColumnSpan(2).Text(DefaultValue).IsPassword(IsPassword).TextTransform(CharCase == 1 ? Microsoft.Maui.TextTransform.Uppercase : Microsoft.Maui.TextTransform.Lowercase),
-                    new Button().Text(resources.GetMessage("btnOk")).FontSize(16).Row(1).Column(0).HeightRequest(50).BackgroundColor(AppColors.BtnOk).ImageSource(new FontImageSource { FontFamily = "FAS", Glyph = AppIcons.btnOk })
+                    textEntry.Row(1).Column(0).ColumnSpan(2).Text(DefaultValue).IsPassword(IsPassword).TextTransform(CharCase == 1 ? Microsoft.Maui.TextTransform.Uppercase : CharCase == 2 ? Microsoft.Maui.TextTransform.Lowercase : Microsoft.Maui.TextTransform.Default),
+                    new Button().Text(resources.GetMessage("btnOk")).FontSize(16).Row(2).Column(0).HeightRequest(50).BackgroundColor(AppColors.BtnOk).ImageSource(new FontImageSource { FontFamily = "FAS", Glyph = AppIcons.btnOk })
                     .OnClicked(async (e, args) => { await popupService.PopAsync(true); isComplete.SetResult(textEntry.Text); }),
-                    new Button().Text(resources.GetMessage("btnCancel")).FontSize(16).ImageSource(new FontImageSource { FontFamily = "FAS", Glyph = AppIcons.btnCancel }).HeightRequest(50).Row(1).Column(1).BackgroundColor(AppColors.BtnCancel)
+                    new Button().Text(resources.GetMessage("btnCancel")).FontSize(16).ImageSource(new FontImageSource { FontFamily = "FAS", Glyph = AppIcons.btnCancel }).HeightRequest(50).Row(2).Column(1).BackgroundColor(AppColors.BtnCancel)
                     .OnClicked(async (e, args) => { await popupService.PopAsync(true); isComplete.SetResult(""); })
                     ));
 
-        // Build is async void, so callers cannot await it; it waits here until OK or Cancel sets
+        // Build is async void, so callers await isComplete; it waits here until OK or Cancel sets
         // the result, and each handler removes the popup before setting it.
         await isComplete.Task;
     }

@@ -18,7 +18,7 @@ public class PaletEtiketiOkut_Page : PopupPage, IFmgLibHotReload, IPageModel
     public string sTip { get; set; }
     private IPopupNavigation popupService;
 
-    private TaskCompletionSource<string> isComplete;
+    public TaskCompletionSource<string> isComplete;
 
     public PaletEtiketiOkut_Page(IPopupNavigation popupService)
     {
@@ -54,6 +54,7 @@ public class PaletEtiketiOkut_Page : PopupPage, IFmgLibHotReload, IPageModel
                 {
                     // TrySetResult keeps only the first result; later scans or a cancel after it
                     // are ignored.
+                    await popupService.PopAsync(true);
                     isComplete.TrySetResult(barcodeEntry.Text);
                 }),
                 new Button
@@ -71,7 +72,7 @@ public class PaletEtiketiOkut_Page : PopupPage, IFmgLibHotReload, IPageModel
                     isComplete.TrySetResult("Vazgeç");
                 })));
 
-        // Because Build is async void, callers cannot await this task.
+        // Build is async void, so callers await isComplete itself.
         await isComplete.Task;
     }
 }

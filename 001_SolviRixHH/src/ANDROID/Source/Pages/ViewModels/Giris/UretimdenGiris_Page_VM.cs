@@ -320,6 +320,12 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
                             bPaletDegisti = true;
                             nPaletNo = nOtherPal;
                         }
+                        else
+                        {
+                            this.edtPaletNo.Text = string.Empty;
+                            this.edtPaletNo.Focus();
+                            return;
+                        }
                     }
                     else
                     {
@@ -656,7 +662,11 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
                     string urlPath = "api/DBProcedures/Exsp_UretimRed";
                     MyAPIResult response = await this.apiService.PostDataAsync(urlPath, content, true);
 
-                    this.pageData = JsonConvert.DeserializeObject<UretimdenGiris_Init>(response.data.ToString());
+                    this.PnlSKUVisible = false;
+                    this.PnlDetayVisible = false;
+                    this.PnlPaletEnabled = true;
+                    this.edtPaletNo.Text = string.Empty;
+                    this.edtPaletNo.Focus();
                 }
                 else
                 {
@@ -696,7 +706,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
                     
 
 
-                    await shareSource.BarcodeReturn(skuBarModel);
+                    sMamul = (await shareSource.BarcodeReturn(skuBarModel)).B;
                     if (string.IsNullOrEmpty(sMamul))
                     {
                         this.edtMamul.Text = string.Empty;
@@ -735,6 +745,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
 
                         UretimdenGirisRedList_Page page = new UretimdenGirisRedList_Page(new UretimdenGirisRedList_VM(this.apiService, this.resources, this.popupNav), this.popupNav);
                         await popupNav.PushAsync(page);
+                        return;
                     }
 
                     if (string.IsNullOrEmpty(this.SPalTip))
@@ -744,6 +755,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
                         request.nPalStd = 0;
                         request.sSKU = sMamul;
                         var response = await shareSource.GetPalletStandart(request);
+                        this.PalTip = this.SPalTip = response.sPalTip;
 
 
                         if (string.IsNullOrEmpty(this.SPalTip) || response.nPalStd == 0)
@@ -840,7 +852,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
                     }
 
                     PnlMiktar2Visible = false;
-                    this.edtMiktar2.IsEnabled = true;
+                    this.edtMiktar.IsEnabled = true;
 
 
                     double nSIMM = await shareSource.GetSKUValueAsDouble(sMamul, "MCORAN");
@@ -921,6 +933,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
         {
             try
             {
+                if (PnlMiktar2Visible) this.edtMiktar.Text = (Convert.ToDouble(this.edtMiktar2.Text) * await shareSource.GetSKUValueAsDouble(sMamul, "MCORAN")).ToString();
 
                 if (pageData.bLotDegistir)
                 {
@@ -1083,7 +1096,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
 
 
 
-        private async Task edtKatKeyDown()
+        public async Task edtKatKeyDown()
         {
             try
             {
@@ -1110,7 +1123,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
 
                     sTemp = this.lblOneriAdres.Text;
 
-                    string sTemp2 = await shareSource.sLookUpNorm($"dbo.ex_func_FormatCell('{Quote(sKorid)}', '{Quote(sYon)}', {int.Parse(sKat)}, {int.Parse(sGoz)}, '')", "", "");
+                    string sTemp2 = await shareSource.sLookUpNorm($"dbo.ex_func_FormatCell({Quote(sKorid)}, {Quote(sYon)}, {int.Parse(sKat)}, {int.Parse(sGoz)}, '')", "", "");
 
                     if (sTemp != sTemp2)
                     {
@@ -1181,11 +1194,12 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
                 }
 
 
+                this.sxPalTip = (this.cmbPaletTipi.SelectedItem as PaletTipListModel)?.SPPKOD;
                 string sPalSKU = await shareSource.GetTahtaPaletSKU(this.sMamul, this.sxPalTip);
 
                 if (!string.IsNullOrEmpty(this.sxPalTip))
                 {
-                    sTemp = "Update PAL_GIRIS Set PGPTIP='" + Quote(this.sxPalTip) + "' where PGUTKN=" + this.nUrtNum.ToString();
+                    sTemp = "Update PAL_GIRIS Set PGPTIP=" + Quote(this.sxPalTip) + " where PGUTKN=" + this.nUrtNum.ToString();
                     await shareSource.ExecuteSQLNorm(sTemp);
                 }
 
@@ -1289,18 +1303,18 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
 
                 if (pageData.bIsEmriSec && !string.IsNullOrEmpty(sIsEmriNo))
                 {
-                    sTemp = $"Update PAL_GIRIS Set PGBELN='{Quote(sIsEmriNo)}' Where PGUTKN={nUrtNum}" + Environment.NewLine +
+                    sTemp = $"Update PAL_GIRIS Set PGBELN={Quote(sIsEmriNo)} Where PGUTKN={nUrtNum}" + Environment.NewLine +
                         $" Update WO_MASTER Set WMSTAT=(Case WMSTAT When 0 Then 1 Else WMSTAT End), " +
                         $" WMPMIK = IsNull(WMPMIK,0) + 1, WMOMIK = IsNull(WMOMIK,0)+{QuoteF(edtMiktar.Text)} " +
-                        $" Where WMSKOD='{Quote(Common.Company)}' and WMISNO='{Quote(sIsEmriNo)}'";
+                        $" Where WMSKOD={Quote(Common.Company)} and WMISNO={Quote(sIsEmriNo)}";
 
                     await shareSource.ExecuteSQLNorm(sTemp);
                 }
 
                 if (pageData.bLotDegistir)
                 {
-                    sTemp = $"Update PAL_GIRIS Set PGLOTN='{Quote(this.edtLot1.Text)}', PGLOT2='{Quote(this.edtLot2.Text)}', " +
-                            $"PGLOT3='{Quote(this.edtLot3.Text)}' " +
+                    sTemp = $"Update PAL_GIRIS Set PGLOTN={Quote(this.edtLot1.Text)}, PGLOT2={Quote(this.edtLot2.Text)}, " +
+                            $"PGLOT3={Quote(this.edtLot3.Text)} " +
                             $" Where PGUTKN={nUrtNum}";
 
                     await shareSource.ExecuteSQLNorm(sTemp);
@@ -1314,7 +1328,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
 
                     if (this.sxPalTip == "10" || this.sxPalTip == "40")
                     {
-                        if (await shareSource.nLookUpNorm("COUNT(1)", "URT_FIRKISIT with (nolock)", $"UKSIRKOD='{Quote(Common.Company)}' AND UKDEPO='{Quote("02")}' AND UKFIRKOD='{Quote(this.sSatFirma)}'") == 0)
+                        if (await shareSource.nLookUpNorm("COUNT(1)", "URT_FIRKISIT with (nolock)", $"UKSIRKOD={Quote(Common.Company)} AND UKDEPO={Quote("02")} AND UKFIRKOD={Quote(this.sSatFirma)}") == 0)
                         {
                             await ShowInfoMessage("WMS depoya yönlendirildi..!");
                             this.nWMSYonlendirildi = 1;
@@ -1356,7 +1370,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
                     this.sTreeXML = "";
 
 
-                    if (pageData.bPrm429 && (await shareSource.nLookUpNorm("Count(1)", "SKUREFP with (nolock)", $"SSSKOD='{Quote(Common.Company)}' AND SSSKU1='{Quote(sMamul)}'") > 0)) 
+                    if (pageData.bPrm429 && (await shareSource.nLookUpNorm("Count(1)", "SKUREFP with (nolock)", $"SSSKOD={Quote(Common.Company)} AND SSSKU1={Quote(sMamul)}") > 0)) 
                     {
                         ShowInfoMessage(resources.GetMessage("inf_ProductTreeEntry"));
                     }

@@ -67,9 +67,11 @@ public class GirisPaletOkut_Page : PopupPage, IFmgLibHotReload, IPageModel
                                 .Column(0),
                                 new MyLabel("SKUKod")
                                         .HorizontalOptions(LayoutOptions.Center)
+                                        .Text(path => path.Path(nameof(viewModel.LblSKUKod)))
                                         .Row(1).Column(0),
                                 new MyLabel("SKUTanim")
                                         .HorizontalOptions(LayoutOptions.Start)
+                                        .Text(path => path.Path(nameof(viewModel.LblSKUTan)))
                                         .Row(2).Column(0),
                                 new Grid
                                 {
@@ -82,7 +84,7 @@ public class GirisPaletOkut_Page : PopupPage, IFmgLibHotReload, IPageModel
                                     }
                                 }.RowDefinitions(e => e.Star(1))
                                 .ColumnDefinitions(e => e.Star(1).Star(1))
-                                .Row(2)
+                                .Row(3)
                                 .Column(0),
                                 new MyLabel("SeriOkutLabel")
                                         .HorizontalOptions(LayoutOptions.Center)

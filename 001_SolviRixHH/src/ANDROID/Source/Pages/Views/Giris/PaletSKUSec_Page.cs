@@ -9,8 +9,8 @@ using Mopups.Pages;
 namespace SolviRix.HH.ANDROID.Source.Pages.Views.Giris
 {
     /// <summary>
-    /// Popup list picker whose rows and back-button text are bound to the view model; it has no
-    /// selection handler, so tapping a row does nothing here.
+    /// Popup list picker whose rows and back-button text are bound to the view model; a tapped row
+    /// goes to the view model's selection handler.
     /// </summary>
     public class PaletSKUSec_Page : PopupPage, IFmgLibHotReload, IPageModel
     { private PaletSKUSec_VM viewModel;
@@ -44,6 +44,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.Views.Giris
 							.Column(0)
 							.Margin(4)
 							.ItemsSource(e => e.Path("secimListe"))
+							.OnItemSelected(viewModel.OnItem_Selected)
 							.ItemTemplate(new DataTemplate(() => new ViewCell().View(
 								new Grid()
 									.ColumnDefinitions(e => e.Star(1, 1).Star(1, 1))

@@ -9,8 +9,8 @@ using Mopups.Pages;
 namespace SolviRix.HH.ANDROID.Source.Pages.Views.Giris;
 
 /// <summary>
-/// Same layout as the pallet item picker: a bound list and a back button, with no selection handler
-/// on the list.
+/// Same layout as the pallet item picker: a bound list, whose selected row goes to the view model,
+/// and a back button.
 /// </summary>
 public class PaletTipiSec_Page : PopupPage, IFmgLibHotReload, IPageModel
 {
@@ -43,6 +43,7 @@ public class PaletTipiSec_Page : PopupPage, IFmgLibHotReload, IPageModel
 							.Column(0)
 							.Margin(4)
 							.ItemsSource(e => e.Path("secimListe"))
+							.OnItemSelected(viewModel.OnItem_Selected)
 							.ItemTemplate(new DataTemplate(() => new ViewCell().View(
 								new Grid()
 									.ColumnDefinitions(e => e.Star(1, 1).Star(1, 1))

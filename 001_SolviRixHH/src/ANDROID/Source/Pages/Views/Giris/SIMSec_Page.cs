@@ -77,7 +77,7 @@ public class SIMSec_Page : PopupPage, IFmgLibHotReload, IPageModel
 
                                         return viewCell;
                                     })
-                }.ItemsSource(e => e.Path("SimListe")).Row(0).Column(0).Margin(4),
+                }.ItemsSource(e => e.Path("SimListe")).OnItemSelected(viewModel.OnItem_Selected).Row(0).Column(0).Margin(4),
 
                 new Button()
                 {

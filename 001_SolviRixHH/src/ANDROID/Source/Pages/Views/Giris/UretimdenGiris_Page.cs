@@ -32,9 +32,10 @@ namespace SolviRix.HH.ANDROID.Source.Pages.Views.Giris
         protected override async void OnAppearing()
         {
             // Every appearance resets the screen to the first step: only the pallet entry is
-            // enabled and the SKU and detail panels are hidden until a pallet is accepted.
+            // enabled and the SKU, detail and address panels are hidden until a pallet is accepted.
             viewModel.PnlSKUVisible = false;
             viewModel.PnlDetayVisible = false;
+            viewModel.PnlAdresVisible = false;
 
             viewModel.edtPaletNo.Text = string.Empty;
             viewModel.PnlPaletEnabled = true;
@@ -336,7 +337,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.Views.Giris
                              .OnCompleted(async (e, args) =>
                              {
                                  // Confirming the address entry is what runs the address step; the
-                                 // floor entry next to it has no completion handler.
+                                 // floor entry next to it runs the floor step.
                                  await viewModel.edtAdresKeyDown();
                              })
                              ),
@@ -346,6 +347,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.Views.Giris
                              .Row(0).Column(2)
                              .IsVisible(e => e.Path("EdtKatVisible"))
                              .Text(e => e.Path("EdtKat"))
+                             .OnCompleted(async (e, args) => { await viewModel.edtKatKeyDown(); })
                     )
                 }
             }.IsEnabled(e => e.Path("PnlAdresEnabled"));
