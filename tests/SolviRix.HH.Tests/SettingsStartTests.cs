@@ -31,6 +31,12 @@ public class SettingsStartTests(AppFixture app) : AppTest(app)
         Assert.IsType<Settings_Page>(app.Host.CurrentPage);
         Assert.Empty(Mopups.Services.MopupService.Instance.PopupStack);
         Assert.Contains("DEPO1", await app.Do(""));
+
+        // Cancel goes to Start, which checks the licence again.
+        int alerts = app.Host.Alerts.Count;
+        await app.Do("tap 6");
+        Assert.Equal(alerts + 1, app.Host.Alerts.Count);
+        Assert.StartsWith("Load Hata: ", app.Host.Alerts.Last());
     }
 
     [Fact]
