@@ -42,7 +42,7 @@ sealed class HostDevice : IDeviceDisplay, IDeviceInfo, IFileSystem, ISecureStora
 
     // Device info
     public string Model => "HH-Console";
-    public string Manufacturer => "SolviRix Host";
+    public string Manufacturer => "Console Host";
     public string Name => Environment.MachineName;
     public string VersionString => "14";
     public Version Version => new(14, 0);

@@ -8,7 +8,7 @@ namespace EllevelIntegrationLibrary.Helpers;
 public class Crypto
 {
     // Key shared by the app and the server stand-in of this tree.
-    private static readonly byte[] Key = SHA256.HashData(Encoding.UTF8.GetBytes("SolviRixHH stand-in key"));
+    private static readonly byte[] Key = SHA256.HashData(Encoding.UTF8.GetBytes("HH stand-in key"));
 
     /// <summary>AES-CBC with a random IV put in front of the cipher text, as Base64.</summary>
     public string EncryptString(string plainText)
