@@ -36,6 +36,8 @@ public class ProductionReceiptTests(AppFixture app) : AppTest(app)
         Assert.Equal(("1001", "L2401", "40", "480"), (vm.lblSKU.Text, vm.edtLot1.Text, vm.edtMiktar2.Text, vm.edtMiktar.Text));
         vm.edtLot1.Text = "L2402";
         await Enter(vm.edtMiktar2, "40");
+        await app.Do("tap 5");   // Lotlar tab and back to Miktar: the quantities stay
+        await app.Do("tap 4");
         await Enter(vm.edtAdres, "01A002");
         Assert.True(vm.EdtKatVisible);
         Assert.Contains("P0001000001 palet girişi yapıldı.", await Enter(vm.edtKat, "2"));

@@ -194,7 +194,6 @@ namespace SolviRix.HH.ANDROID.Source.Pages.Views.Giris
                              viewModel.edtMiktar2
                             .Row(1).Column(1)
                             .IsVisible(e => e.Path("PnlMiktar2Visible"))
-                            .Text(e => e.Path("EdtMiktar2"))
                             .SelectionLength(100)
                             .OnCompleted(async (e, args) => { await viewModel.edtMiktar2_Enter(); })
                            ),
@@ -216,7 +215,6 @@ namespace SolviRix.HH.ANDROID.Source.Pages.Views.Giris
                         viewModel.edtMiktar
                         .Row(2).Column(1)
                         .IsVisible(e => e.Path("PnlMiktarVisible"))
-                        .Text(e => e.Path("EdtMiktar"))
                         .SelectionLength(100)
                         .OnCompleted(async (e, args) => { await viewModel.edtMiktar_Enter(); })
                         ),
