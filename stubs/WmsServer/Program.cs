@@ -46,9 +46,13 @@ app.Get("api/StartSource/GetPersonel", r =>
     return new TPERSONELClass { nPERSNO = Convert.ToInt32(p["PERSNO"]), sPERADI = Db.Str(p["PERADI"]), nPERSTS = Convert.ToInt32(p["PERSTS"]), sPYYKOD = Db.Str(p["PERCAT"]) };
 });
 
-app.Get("api/StartSource/CheckPersonelPass", r =>
-    Convert.ToInt64(r.Db.Scalar("SELECT COUNT(1) FROM PERSONEL WHERE PERSNO=@p0 AND PERSFR=@p1 AND PERSTS=0", r.QD("personelNo"), r.Q("sifre"))) > 0
-        ? true : throw r.Err("errHHSifreHatali"));
+// The password comes in the body (personelNo, sifre), never in the address.
+app.Post("api/StartSource/CheckPersonelPass", r =>
+{
+    var b = r.Body<Dictionary<string, string>>();
+    return Convert.ToInt64(r.Db.Scalar("SELECT COUNT(1) FROM PERSONEL WHERE PERSNO=@p0 AND PERSFR=@p1 AND PERSTS=0", Convert.ToDouble(b["personelNo"]), b["sifre"])) > 0
+        ? true : throw r.Err("errHHSifreHatali");
+});
 
 app.Post("api/Auth/GetToken", r =>
 {

@@ -41,25 +41,27 @@ INSERT INTO tbl_PARAMETERS (PR_SIRKET, PR_DEPO, PR_HARKOD, PR_PARKOD, PR_PARDEG,
  ('01', '20', '203', '006', 1, 0, ''), ('01', '20', '203', '007', 1, 0, '');
 
 -- SKUs: 1001 plain (lot 1, 12 in a case, pick cell), 1002 two pallet types, 1003 serial numbers,
--- 1004 weighed, 1005 on hold for entry; P-EU/P-US wooden pallets (type US takes either). Unknown barcode: 8690000099999.
+-- 1004 weighed, 1005 on hold for entry, 1006 case size (SIM) chosen per pallet; P-EU/P-US wooden pallets (type US takes either). Unknown barcode: 8690000099999.
 INSERT INTO SKUMASTER (MSIRKD, MARGFK, MAMADA, MKISAD, MBIRIM, MISKOD, MRAFOM, MPLTIP, MPYGRP, MPYUK, MKATSN, MCORAN) VALUES
  ('01', '1001', 'Ayçiçek Yağı 1 L', 'AYCYAG1L', 'AD', 0, 365, 'EU', 0, 0, 1, 12),
  ('01', '1002', 'Zeytinyağı 5 L', 'ZEYYAG5L', 'AD', 0, 540, 'EU', 0, 0, 0, 4),
  ('01', '1003', 'Televizyon 55"', 'TV55', 'AD', 0, 0, 'EU', 1, 0, 0, 1),
  ('01', '1004', 'Beyaz Peynir (kg)', 'PEYNIR', 'KG', 0, 180, 'EU', 0, 1, 0, 1),
  ('01', '1005', 'Eski Etiketli Yağ', 'ESKIYAG', 'AD', 1, 365, 'EU', 0, 0, 0, 1),
+ ('01', '1006', 'Mısır Yağı 2 L', 'MISYAG2L', 'AD', 0, 365, 'EU', 0, 2, 0, 6),
  ('01', 'P-EU', 'Euro Palet (tahta)', 'PALEU', 'AD', 0, 0, '', 0, 0, 0, 1),
  ('01', 'P-US', 'Amerikan Palet (tahta)', 'PALUS', 'AD', 0, 0, '', 0, 0, 0, 1);
 INSERT INTO SKUBARCODE VALUES ('01', '1001', '8690000010013', 1), ('01', '1002', '8690000010020', 1), ('01', '1003', '8690000010037', 1),
- ('01', '1004', '8690000010044', 1), ('01', '1005', '8690000010051', 1);
+ ('01', '1004', '8690000010044', 1), ('01', '1005', '8690000010051', 1), ('01', '1006', '8690000010068', 1);
 INSERT INTO SKUUNIT VALUES ('01', '1001', 0, 'AD', 1, 1), ('01', '1001', 1, 'KL', 12, 0), ('01', '1001', 2, 'PK', 6, 0),
  ('01', '1002', 0, 'AD', 1, 1), ('01', '1002', 1, 'KL', 4, 0), ('01', '1002', 2, 'PK', 2, 0),
- ('01', '1003', 0, 'AD', 1, 1), ('01', '1004', 0, 'KG', 1, 1), ('01', '1005', 0, 'AD', 1, 1);
+ ('01', '1003', 0, 'AD', 1, 1), ('01', '1004', 0, 'KG', 1, 1), ('01', '1005', 0, 'AD', 1, 1),
+ ('01', '1006', 0, 'AD', 1, 1), ('01', '1006', 1, 'KL', 6, 0), ('01', '1006', 2, 'PK', 3, 0);
 INSERT INTO SKUDETAIL VALUES ('01', '1001', '10', 0, 2);
 INSERT INTO SKUREFP VALUES ('01', '1002', '1001');
 INSERT INTO PALTIP VALUES ('EU', 'Euro Palet 80x120'), ('US', 'Amerikan Palet 100x120');
 INSERT INTO SKUPALP (SPSKOD, SPMKOD, SPPKOD, SPDEPO, SPPMIK, SPDEF) VALUES ('01', '1001', 'EU', '', 480, 1), ('01', '1002', 'EU', '', 100, 1),
- ('01', '1002', 'US', '', 120, 0), ('01', '1003', 'EU', '', 20, 1), ('01', '1004', 'EU', '', 40, 1), ('01', '1005', 'EU', '', 480, 1);
+ ('01', '1002', 'US', '', 120, 0), ('01', '1003', 'EU', '', 20, 1), ('01', '1004', 'EU', '', 40, 1), ('01', '1005', 'EU', '', 480, 1), ('01', '1006', 'EU', '', 120, 1);
 INSERT INTO PALSKU VALUES ('01', 'EU', 'P-EU'), ('01', 'US', 'P-US'), ('01', 'US', 'P-EU');
 INSERT INTO LOTMASTER VALUES ('01', 1, 'L2401', 'Ocak partisi'), ('01', 1, 'L2402', 'Şubat partisi');
 
@@ -76,12 +78,13 @@ INSERT INTO CELL (YID, YSIRKD, YDEPO, YBOLGE, YKORID, YYON, YKAT, YGOZ, YLABEL, 
  (7, '01', '10', 'GI', '01', 'A', 1, 4, 'GI01A00401', 1, '', '', 9, 0, 0, 10),
  (8, '01', '10', 'GI', '01', 'A', 1, 5, 'GI01A00501', 1, '', '', 0, 1, 0, 10),
  (9, '01', '10', 'TP', '04', 'A', 1, 1, 'TP04A00101', 3, 'P', '1001', 0, 0, 0, 99),
+ (13, '01', '10', 'TP', '04', 'A', 1, 2, 'TP04A00201', 3, 'F', '', 0, 0, 0, 99),
  (10, '01', '20', 'GI', '01', 'A', 1, 1, 'GI01A00101', 1, '', '', 0, 0, 0, 10),
  (11, '01', '20', 'GI', '01', 'A', 1, 2, 'GI01A00201', 1, '', '', 0, 0, 0, 10),
  (12, '01', '20', 'RF', '03', 'A', 1, 1, 'RF03A00101', 1, '', '', 0, 0, 0, 1);
-INSERT INTO SKUPICKAREA (SPSKOD, SPDEPO, SPSKU, SPKOR, SPYON, SPKAT, SPGOZ, SPMIK) VALUES ('01', '10', '1001', '04', 'A', 1, 1, 0);
+INSERT INTO SKUPICKAREA (SPSKOD, SPDEPO, SPSKU, SPKOR, SPYON, SPKAT, SPGOZ, SPMIK) VALUES ('01', '10', '1001', '04', 'A', 1, 1, 0), ('01', '10', '1006', '04', 'A', 1, 2, 0);
 
--- Production pallets (movement type 101); PGUTKN follows the order below (1..13).
+-- Production pallets (movement type 101); PGUTKN follows the order below (1..14).
 INSERT INTO PAL_GIRIS (PGSKOD, PGAKOD, PGPNUM, PGSATK, PGHTIP, PGPTIP, PGUTAR, PGUZMN, PGPMIK, PGLOTN, PGPETK, PGMALK, PGORED, PGEXPDATE) VALUES
  ('01', '10', 1000001, '1001', '101', 'EU', strftime('%Y%m%d', 'now', '-2 days'), 83000, 480, 'L2401', '', '', 0, 0),      -- ready
  ('01', '10', 1000002, '1002', '101', '', strftime('%Y%m%d', 'now', '-2 days'), 90000, 100, '', '', '', 0, 0),           -- ready, no pallet type: type popup
@@ -95,9 +98,10 @@ INSERT INTO PAL_GIRIS (PGSKOD, PGAKOD, PGPNUM, PGSATK, PGHTIP, PGPTIP, PGUTAR, P
  ('01', '10', 1000010, '1001', '101', 'EU', strftime('%Y%m%d', 'now', '-400 days'), 87000, 480, 'L2401', '', '', 0, 0),   -- shelf life over
  ('01', '10', 1000011, '1001', '101', 'EU', 0, 88000, 480, 'L2402', '', '', 0, strftime('%Y%m%d', 'now', '+345 days')),   -- date from expiry
  ('01', '10', 1000012, '1002', '101', 'EU', strftime('%Y%m%d', 'now', '-1 days'), 89000, 100, '', '', '', 0, 0);          -- ready
--- 1000013: control barcode to read (490).
+-- 1000013: control barcode to read (490); 1000014: ready.
 INSERT INTO PAL_GIRIS (PGSKOD, PGAKOD, PGPNUM, PGSATK, PGHTIP, PGPTIP, PGUTAR, PGUZMN, PGPMIK, PGLOTN, PGEXBARCODE) VALUES
- ('01', '10', 1000013, '1001', '101', 'EU', strftime('%Y%m%d', 'now', '-1 days'), 90000, 480, 'L2401', 'KB1000013');
+ ('01', '10', 1000013, '1001', '101', 'EU', strftime('%Y%m%d', 'now', '-1 days'), 90000, 480, 'L2401', 'KB1000013'),
+ ('01', '10', 1000014, '1006', '101', 'EU', strftime('%Y%m%d', 'now', '-1 days'), 91000, 120, '', '');
 INSERT INTO PAL_GIRIS_DETAIL (PGDPALNO, PGDSERI, PGDSKOD, PGDSKU, PGDUTAR, PGDUNO, PGDAGR, PGSTAT) VALUES
  (1000006, 'SN-0001', '01', '1003', strftime('%Y%m%d', 'now', '-1 days'), 6, 0, 0), (1000006, 'SN-0002', '01', '1003', strftime('%Y%m%d', 'now', '-1 days'), 6, 0, 0);
 INSERT INTO PAL_ACTIVE VALUES (1000003, '01', '10', '1001', 480, 'L2401', '', '', 'EU', 'P-EU', 'GI', '01', 'A', 1, 3, 4, 1,

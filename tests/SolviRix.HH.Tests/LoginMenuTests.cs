@@ -1,5 +1,7 @@
+using SolviRix.HH.ANDROID.Source.Components;
 using SolviRix.HH.ANDROID.Source.Helpers;
 using SolviRix.HH.ANDROID.Source.Pages;
+using SolviRix.HH.ANDROID.Source.Pages.ViewModels;
 using SolviRix.HH.ANDROID.Source.Pages.Views;
 using SolviRix.HH.ANDROID.Source.Pages.Views.Giris;
 using SolviRix.HH.ANDROID.Source.Services.Abstract;
@@ -42,6 +44,18 @@ public class LoginMenuTests(AppFixture app) : AppTest(app)
     }
 
     [Fact]
+    public async Task Login_closes_its_loading_popup_when_the_company_cannot_be_read()
+    {
+        await app.BehindLicence();
+        var page = await app.Open("Login_Page");
+        Common.baseUrl = "http://127.0.0.1:1/";   // the server can't be reached
+        await app.Host.RunAsync(() => ((Login_Page_VM)page.BindingContext).LoadData());
+        Common.baseUrl = app.Url;
+        Assert.Contains("== popup MyDisplayAlert", await app.Do(""));
+        Assert.DoesNotContain(Mopups.Services.MopupService.Instance.PopupStack, p => p is MyLoadingPopup);
+    }
+
+    [Fact]
     public async Task Menu_opens_a_folder_and_its_page_and_back_returns_to_folder_0_then_login()
     {
         await app.BehindLicence(1001, "1234");
@@ -55,7 +69,9 @@ public class LoginMenuTests(AppFixture app) : AppTest(app)
 
         await app.Host.RunAsync(() => Shell.Current.GoToAsync(".."));
         await app.Host.IdleAsync();
-        Assert.Contains("1. Giriş İşlemleri", await app.Do("tap 2"));
+        int depth = Shell.Current.Navigation.NavigationStack.Count;
+        Assert.Contains("1. Giriş İşlemleri", await app.Do("back"));
+        Assert.Equal(depth + 1, Shell.Current.Navigation.NavigationStack.Count);
         await app.Do("tap 2");
         Assert.IsType<Login_Page>(app.Host.CurrentPage);
     }

@@ -56,4 +56,24 @@ public class OrderLinkedReceiptTests(AppFixture app) : AppTest(app)
         Assert.False(await ContentsAnswer());
         await app.Do("tap 9");
     }
+
+    [Fact]
+    public async Task A_second_type_selection_before_the_popup_closes_keeps_the_first()
+    {
+        await app.BehindLicence(1001, "1234");
+        await app.Open("Menu_Page", new Dictionary<string, object> { ["Parameter"] = new ViewParameterModel { menuFolder = 1 } });
+        await app.Do("pick 3 2");
+        int errors = app.Host.Errors.Count;
+        await app.Host.RunAsync(() =>
+        {
+            var list = Mopups.Services.MopupService.Instance.PopupStack.Last().GetVisualTreeDescendants().OfType<ListView>().First();
+            var rows = list.ItemsSource.Cast<object>().ToList();
+            list.SelectedItem = rows[3];
+            list.SelectedItem = rows[1];
+            return Task.CompletedTask;
+        });
+        Assert.Contains("İade Girişi", await app.Do(""));
+        Assert.Equal(errors, app.Host.Errors.Count);
+        await app.Do("tap 6");
+    }
 }

@@ -1,3 +1,5 @@
+using Mopups.Services;
+using SolviRix.HH.ANDROID.Source.Components;
 using SolviRix.HH.ANDROID.Source.Helpers;
 using SolviRix.HH.ANDROID.Source.Pages;
 using SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris;
@@ -25,6 +27,24 @@ public class ProductionReceiptTests(AppFixture app) : AppTest(app)
     }
 
     Task<int> Count(string table, string where) => app.Host.RunAsync(() => vm.shareSource.nLookUp("COUNT(1)", table, where));
+
+    Task<List<MyLoadingPopup>> LoadingPopups() => app.Host.RunAsync(() => Task.FromResult(MopupService.Instance.PopupStack.OfType<MyLoadingPopup>().ToList()));
+
+    /// <summary>Taps button n of the top popup twice in one go, as a quick double tap before it has closed.</summary>
+    async Task<string> DoubleTap(int n)
+    {
+        int errors = app.Host.Errors.Count;
+        await app.Host.RunAsync(() =>
+        {
+            var button = (IButtonController)MopupService.Instance.PopupStack.Last().GetVisualTreeDescendants().OfType<Button>().ElementAt(n - 1);
+            button.SendClicked();
+            button.SendClicked();
+            return Task.CompletedTask;
+        });
+        string screen = await app.Do("");
+        Assert.Equal(errors, app.Host.Errors.Count);
+        return screen;
+    }
 
     [Fact]
     public async Task A_seeded_pallet_goes_from_label_to_confirmed_entry_and_stands_active_in_the_chosen_cell()
@@ -90,6 +110,11 @@ public class ProductionReceiptTests(AppFixture app) : AppTest(app)
         await app.Do("tap 1");
 
         Assert.Contains("1. 1001 | Ayçiçek Yağı 1 L", await Enter(vm.edtMamul, ""));
+        Common.baseUrl = "http://127.0.0.1:1/";   // the server can't be reached: the help list fails
+        Assert.Contains("== popup MyDisplayAlert", await app.Do("type 1 1001"));
+        Common.baseUrl = app.Url;
+        Assert.Empty(await LoadingPopups());
+        await app.Do("tap 1");
         await app.Do("pick 3 2");
         await app.Do("tap 4");
         Assert.Equal("1002", vm.edtMamul.Text);
@@ -136,5 +161,34 @@ public class ProductionReceiptTests(AppFixture app) : AppTest(app)
         Assert.Contains("P0001000007 palet girişi yapıldı.", await app.Do("type 4 SN-B"));
         Assert.Equal(2, await Count("PAL_DETAIL", "PDPALNO=1000007 AND PDSERI IN ('SN-A','SN-B')"));
         Assert.Equal(1, await Count("PAL_ACTIVE", "TPALET=1000007 AND TPSTAT=1"));
+    }
+
+    [Fact]
+    public async Task A_double_tap_on_the_confirmation_alert_or_input_box_counts_once()
+    {
+        await OpenReceipt();
+        await Enter(vm.edtPaletNo, "P0001000003");
+        Assert.Contains("Palet zaten kayıtlı.", await DoubleTap(2));
+        Assert.Contains("== Uretimden", await DoubleTap(1));
+
+        await Enter(vm.edtPaletNo, "P0001000013");
+        Assert.Contains("Kontrol Barkodu okutmalısınız", await Enter(vm.edtMamul, vm.edtMamul.Text));
+        Assert.Contains("Hatalı barkod.", await DoubleTap(2));
+        await app.Do("tap 1");
+        Assert.Empty(MopupService.Instance.PopupStack);
+    }
+
+    [Fact]
+    public async Task A_product_whose_case_size_varies_asks_for_it_and_enters_a_free_top_cell()
+    {
+        await OpenReceipt();
+        await Enter(vm.edtPaletNo, "P0001000014");
+        await Enter(vm.edtMamul, vm.edtMamul.Text);
+        await Enter(vm.edtMiktar2, "20");
+        await Enter(vm.edtAdres, "04A002");
+        Assert.Contains("2. 6", await Enter(vm.edtKat, "1"));
+        Assert.Contains("P0001000014 palet girişi yapıldı.", await app.Do("pick 1 2"));
+        Assert.Equal(1, await Count("PAL_GIRIS", "PGPNUM=1000014 AND PGPMK2=6"));
+        Assert.Equal(1, await Count("PAL_ACTIVE", "TPALET=1000014 AND TKORID='04' AND TGOZ=2 AND TMIK01=120"));
     }
 }

@@ -100,9 +100,10 @@ public class MyDisplayAlert : PopupPage, IFmgLibHotReload, IPageModel
                                     .Text(btnText)
                                     .HorizontalOptions(LayoutOptions.End)
                                     .OnClicked(async (e, args) => {
-                                        // The popup is removed first, so the awaiting caller
-                                        // resumes with it already gone. SetResult succeeds only
-                                        // once for a given completion source.
+                                        // Disabling the popup first ignores a second tap before it
+                                        // has closed. The popup is removed next, so the awaiting
+                                        // caller resumes with it already gone.
+                                        IsEnabled = false;
                                         await popupService.PopAsync();
                                         isComplete.SetResult(true);
                                         // Re-enabling must follow the pop, or the page would

@@ -42,8 +42,9 @@ namespace SolviRix.HH.ANDROID.Source.Components
                 TextColor = Colors.Black,
                 IsEnabled  = base.IsEnabled,
                 IsVisible = base.IsVisible,
-            }
-            .Row(Row).Column(Col);      
+            };
+            // The grid position goes on the border, which is the child the parent grid holds.
+            this.Row(Row).Column(Col);
             
             base.BackgroundColor = Microsoft.Maui.Graphics.Colors.White;
             base.StrokeThickness = 1;

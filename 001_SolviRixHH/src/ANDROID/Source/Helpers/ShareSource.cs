@@ -227,6 +227,7 @@ public class ShareSource
         {
             if (bShowMessage)
                 throw new Exception(resource.GetMessage("errHHWrongBarcode"));
+            return bResult;
         }
 
         string sKod = sdata.Substring(1).Trim();
@@ -234,12 +235,14 @@ public class ShareSource
         {
             if (bShowMessage)
                 throw new Exception(resource.GetMessage("errHHWrongBarcode"));
+            return bResult;
         }
 
         if (double.Parse(sKod) <= 0)
         {
             if (bShowMessage)
                 throw new Exception(resource.GetMessage("errHHWrongBarcode"));
+            return bResult;
         }
 
         bResult = true;
@@ -848,6 +851,7 @@ public class ShareSource
                     }
                 }
 
+                clsSKU ??= await FillSKUClass(sSKU);
                 if (clsSKU.nKarantinaSuresi > 0 || clsSKU.nKaliteKontrol > 0)
                 {
                     ShowErrorMessage(resource.GetMessage("errHHAdresPickPaletBlokeKrn"), null);
@@ -1186,17 +1190,22 @@ public class ShareSource
 
     public async Task<ObservableCollection<KodValueModel>> GetPersonelYetkiliList()
     {
-        var sqlCmd = @"Select PERSNO, PERADI
+        var sqlCmd = @"Select PERSNO Kod, PERADI Value
                 from PERSONEL
                 Where PERSRK=:SIRKET AND IsNull(PERSTS,0)=0 and IsNull(PERCAT,'')=''
                 and PERSNO IN (Select PYSCNO from PER_AUTH Where PYSKOD=PERSRK AND PYDEPK=:DEPO AND PYPGMK=:PGMKOD)
                 Union All
-                Select PERSNO, PERADI
+                Select PERSNO Kod, PERADI Value
                 from PERSONEL
                 Inner Join PER_AUTH_GROUP On PYSKOD=PERSRK and PYYKOD=PERCAT
                 Where PERSRK=:SIRKET1 AND IsNull(PERSTS,0)=0 and IsNull(PERCAT,'')<>''
                 and PERCAT IN (Select UYUKOD from PER_AUTH_MENUS Where UYSKOD=PERSRK AND UYDEPO=:DEPO1 AND UYPGMK=:PGMKOD1)
-                ORDER BY PERADI";
+                ORDER BY Value";
+
+        // The placeholders take the company, the warehouse and the menu code, quoted.
+        sqlCmd = sqlCmd.Replace(":SIRKET1", Quote(Common.Company)).Replace(":SIRKET", Quote(Common.Company))
+            .Replace(":DEPO1", Quote(Common.UserDepo)).Replace(":DEPO", Quote(Common.UserDepo))
+            .Replace(":PGMKOD1", Quote(Common.menuCode)).Replace(":PGMKOD", Quote(Common.menuCode));
 
         EncryptedRequest cls = new();
         Crypto crypt = new();

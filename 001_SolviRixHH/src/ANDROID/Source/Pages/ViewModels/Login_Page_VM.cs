@@ -78,6 +78,7 @@ public partial class Login_Page_VM : MyBasePage_VM
         }
         catch (Exception ex)
         {
+            await popupNav.PopAsync();
             Common.DisplayMyAlert("Hata", ex.Message, "Ok", popupNav);
         }
 
@@ -145,7 +146,8 @@ public partial class Login_Page_VM : MyBasePage_VM
             {
                 throw new Exception(getMessage("errHHPersonelNotFound"));
             }
-            var result = await apiService.GetDataAsync($"api/StartSource/CheckPersonelPass?personelNo={Common.personel.nPERSNO}&sifre={HttpUtility.UrlEncode(Password)}");
+            // The password goes in the request body, not in the address that proxies and logs keep.
+            var result = await apiService.PostDataAsync("api/StartSource/CheckPersonelPass", new StringContent(JsonConvert.SerializeObject(new { personelNo = Common.personel.nPERSNO, sifre = Password }), Encoding.UTF8, "application/json"));
             if (!result.success)
             {
                 throw new Exception(result.message);

@@ -101,7 +101,8 @@ public partial class SKUHelp_Page_VM : MyBasePage_VM
         }
 		catch (Exception ex)
 		{
-			// If the request or parsing throws, stopLoadingPopup on the line above is skipped.
+			// If the request or parsing throws, the loading popup is closed here.
+			await stopLoadingPopup();
 			Common.DisplayMyAlert("Hata", ex.Message, "Ok", popupNav);
 		}
 	}

@@ -54,7 +54,7 @@ public class InputBox_Page : PopupPage, IFmgLibHotReload, IPageModel
         // A new completion source is made on every Build, so each showing has its own result.
         isComplete = new TaskCompletionSource<string>();            
 
-        MyEntry textEntry = new("Giris");
+        MyEntry textEntry = new("Giris") { MaxLength = DataLen };
 
         // CharCase 1 forces uppercase, 2 lowercase, and 0 leaves the text as typed.
         Content = new Frame()
@@ -69,13 +69,14 @@ public class InputBox_Page : PopupPage, IFmgLibHotReload, IPageModel
                     new MyLabel("Prompt").Text(Prompt).FontSize(16).HorizontalOptions(LayoutOptions.Center).VerticalOptions(LayoutOptions.Center).Row(1).Column(0).ColumnSpan(2),
                     textEntry.Row(1).Column(0).ColumnSpan(2).Text(DefaultValue).IsPassword(IsPassword).TextTransform(CharCase == 1 ? Microsoft.Maui.TextTransform.Uppercase : CharCase == 2 ? Microsoft.Maui.TextTransform.Lowercase : Microsoft.Maui.TextTransform.Default),
                     new Button().Text(resources.GetMessage("btnOk")).FontSize(16).Row(2).Column(0).HeightRequest(50).BackgroundColor(AppColors.BtnOk).ImageSource(new FontImageSource { FontFamily = "FAS", Glyph = AppIcons.btnOk })
-                    .OnClicked(async (e, args) => { await popupService.PopAsync(true); isComplete.SetResult(textEntry.Text); }),
+                    .OnClicked(async (e, args) => { IsEnabled = false; await popupService.PopAsync(true); isComplete.SetResult(textEntry.Text); }),
                     new Button().Text(resources.GetMessage("btnCancel")).FontSize(16).ImageSource(new FontImageSource { FontFamily = "FAS", Glyph = AppIcons.btnCancel }).HeightRequest(50).Row(2).Column(1).BackgroundColor(AppColors.BtnCancel)
-                    .OnClicked(async (e, args) => { await popupService.PopAsync(true); isComplete.SetResult(""); })
+                    .OnClicked(async (e, args) => { IsEnabled = false; await popupService.PopAsync(true); isComplete.SetResult(""); })
                     ));
 
         // Build is async void, so callers await isComplete; it waits here until OK or Cancel sets
-        // the result, and each handler removes the popup before setting it.
+        // the result, and each handler disables the popup (a second tap is ignored) and removes it
+        // before setting it.
         await isComplete.Task;
     }
 }    

@@ -46,11 +46,12 @@ public class Menu_Page : ContentPage, IFmgLibHotReload, IPageModel
         }
         else
         {
-            // This navigation is not awaited; the base handler still runs right after it starts.
+            // This navigation is not awaited.
             Shell.Current.GoToAsync(nameof(Login_Page));
         }
 
-        return base.OnBackButtonPressed();
+        // Back is handled above, so the default back navigation does not run as well.
+        return true;
     }
 
     /// <summary>

@@ -43,7 +43,7 @@ public class PaletEtiketiOkut_Page : PopupPage, IFmgLibHotReload, IPageModel
         }.Content(new Grid()
             {
                 ColumnSpacing = 10,
-            }.RowDefinitions(e => e.Star(1).Star(1)).ColumnDefinitions(e => e.Star(1)).Children(
+            }.RowDefinitions(e => e.Star(1).Star(1)).ColumnDefinitions(e => e.Star(1).Star(1)).Children(
                 new MyLabel("")
                 {
                     FontSize = 16,

@@ -342,7 +342,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
                     if (Common.nUsageKod == 36) //_nUsageKod = 36 "Üretimden Giriş"
                     {
                         string sTempCmd = $"INSERT INTO PAL_GIRIS ([PGSKOD],[PGPNUM],[PGANUM],[PGSATK],[PGHTIP], [PGPTIP] ,[PGUTAR],[PGUZMN] ,[PGPMIK] ,[PGPMK2] ,[PGPTAR] ,[PGPZMN] ,[PGIPTK])  " +
-                                          $"SELECT Top 1 '01' , {nPaletNo.ToString()} ,  0 , S11MALK , {Quote(sHarTip)} , '' , S11UTAR , S11USAA , S11MIKT "+
+                                          $"SELECT Top 1 {Quote(Common.Company)} , {nPaletNo.ToString()} ,  0 , S11MALK , {Quote(sHarTip)} , '' , S11UTAR , S11USAA , S11MIKT "+
                                           $", S11TMIK, S11ITAR , S11IZMN ,0  " +
                                           $"FROM [elleVel_Test].[dbo].[ENT011] M1  " +
                                           $"where S11SIRK='BZ' AND S11HKD1 = 'AZ4' " +
@@ -897,7 +897,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
 
                     this.cmbPaletTipi.ItemsSource(this.CmbPaletTipiList);
 
-                    int nIndex = this.CmbPaletTipiList.IndexOf(this.CmbPaletTipiList.Where(x => x.SPPKOD == this.PalTip).First());
+                    int nIndex = this.CmbPaletTipiList.IndexOf(this.CmbPaletTipiList.Where(x => x.SPPKOD == this.PalTip).FirstOrDefault());
 
                     this.cmbPaletTipi.SelectedIndex(nIndex);
 
@@ -1287,6 +1287,9 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
 
                 if (nMPYUK == 2)
                 {
+                    var simVm = new SIMSec_VM(sMamul, this.apiService, this.resources, this.popupNav);
+                    await popupNav.PushAsync(new SIMSec_Page(simVm));
+                    double.TryParse(await simVm.isComplete.Task, out nSIM);
                     sTemp = $"Update PAL_GIRIS set PGPMK2={nSIM} Where PGUTKN={nUrtNum}";
                     await shareSource.ExecuteSQL(sTemp);
                 }

@@ -34,6 +34,7 @@ public class ListeleCommon_Page : Mopups.Pages.PopupPage, IFmgLibHotReload, IPag
             .ColumnDefinitions((e) => e.Star(1))
             .Children(
                 new ListView()
+                .Row(0)
                 .ItemsSource((e) => e.Path(nameof(ListCommon_VM.List)))
                 .ItemTemplate(new DataTemplate(() =>
                         new ViewCell()
@@ -41,7 +42,8 @@ public class ListeleCommon_Page : Mopups.Pages.PopupPage, IFmgLibHotReload, IPag
                             .Text((e) => e.Path(nameof(ListCommon_VM.item))).FontSize(20).TextColor(Colors.Black).VerticalTextAlignment(TextAlignment.Start).VerticalOptions(LayoutOptions.Center).FontAttributes(FontAttributes.Bold)))
                 )
             ,
-            new Button().Text(e => e.Path(nameof(ListCommon_VM.BtnOK)))
+            new Button().Row(1).Text(e => e.Path(nameof(ListCommon_VM.BtnOK)))
+                .OnClicked(async (e, args) => await Mopups.Services.MopupService.Instance.RemovePageAsync(this))
 			);
     }
 }

@@ -59,11 +59,11 @@ public class MyConfirmationPopup : Mopups.Pages.PopupPage, IFmgLibHotReload, IPa
 				.Text("Tamam").FontSize(16).HeightRequest(50).BackgroundColor(AppColors.BtnOk)
 				.ImageSource(new FontImageSource() { FontFamily = "FAS", Glyph = AppIcons.btnOk }).OnClicked(async (e, args) =>
 				{
+					// Disabling the popup ignores a second tap on either button before it closes.
+					IsEnabled = false;
 					// The popup is popped before the result is set, so code resuming on the
 					// awaited task runs after this popup has left the stack.
 					await popupService.PopAsync();
-					// SetResult throws if the task is already completed, so a second completion on
-					// the same source fails.
 					isComplete.SetResult(true);
 				}),
 				new Button().Column(1)
@@ -71,6 +71,7 @@ public class MyConfirmationPopup : Mopups.Pages.PopupPage, IFmgLibHotReload, IPa
 				.Text("Vazgeç").FontSize(16).HeightRequest(50).BackgroundColor(AppColors.BtnCancel)
 				.ImageSource(new FontImageSource() { FontFamily = "FAS", Glyph = AppIcons.btnCancel }).OnClicked(async (e, args) =>
 				{
+					IsEnabled = false;
 					await popupService.PopAsync();
 					isComplete.SetResult(false);
 				})

@@ -99,7 +99,7 @@ public class GirisPaletOkut_Page : PopupPage, IFmgLibHotReload, IPageModel
                                                     viewModel.CancelButton_ClickedCommand)
                                 .Row(8).Column(0)
                             }, 
-                         }.RowDefinitions(e => e.Star(1).Star(1).Star(1).Star(1).Star(1).Star(1).Star(1).Star(1))
+                         }.RowDefinitions(e => e.Star(1).Star(1).Star(1).Star(1).Star(1).Star(1).Star(1).Star(1).Star(1))
                           .ColumnDefinitions(e => e.Star(1))
             }.BackgroundColor(Colors.White)
              .FillHorizontal()

@@ -112,9 +112,10 @@ public class GirisTipiSec_Page : PopupPage, IFmgLibHotReload, IQueryAttributable
                         // otherwise the caller receives the previous value.
                         viewModel.OnItem_Selected(e, args);
 
-                        // SetResult throws if the task is already completed, so a second selection
-                        // before the popup closes would fail.
-                        isComplete.SetResult(viewModel.SelectedCode);
+                        // A second selection before the popup closes finds the task completed and
+                        // is ignored.
+                        if (!isComplete.TrySetResult(viewModel.SelectedCode))
+                            return;
 
                         await viewModel.Back();
                     })
