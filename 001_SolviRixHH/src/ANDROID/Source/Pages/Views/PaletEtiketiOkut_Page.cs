@@ -52,8 +52,9 @@ public class PaletEtiketiOkut_Page : PopupPage, IFmgLibHotReload, IPageModel
                 }.Row(0).Column(0).ColumnSpan(2).Text("Palet etiketi okutun"),
                 barcodeEntry.Row(1).Column(0).OnCompleted(async (object e, EventArgs args) =>
                 {
-                    // TrySetResult keeps only the first result; later scans or a cancel after it
-                    // are ignored.
+                    // Disabling the popup ignores a second scan or a cancel before it has closed,
+                    // and TrySetResult keeps only the first result.
+                    IsEnabled = false;
                     await popupService.PopAsync(true);
                     isComplete.TrySetResult(barcodeEntry.Text);
                 }),
@@ -68,6 +69,7 @@ public class PaletEtiketiOkut_Page : PopupPage, IFmgLibHotReload, IPageModel
                 }.Row(1).Column(1).Text("Vazgeç").FontSize(16).BackgroundColor(AppColors.BtnCancel).OnClicked(async (object e, EventArgs args) =>
                 {
                     // The popup is closed first, then the cancel caption is set as the result.
+                    IsEnabled = false;
                     await popupService.PopAsync(true);
                     isComplete.TrySetResult("Vazgeç");
                 })));
