@@ -65,8 +65,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = resp.data == null ? "" : resp.data.ToString();
-        return data;
+        return resp.data == null ? "" : resp.data.ToString();
     }
 
     public async Task<int> nLookUpNorm(string sField, string sTable, string sWhere)
@@ -85,8 +84,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = JsonConvert.DeserializeObject<int>(resp.data.ToString());
-        return data;
+        return JsonConvert.DeserializeObject<int>(resp.data.ToString());
     }
 
     public async Task<int> nLookUp(string sField, string sTable, string sWhere)
@@ -105,8 +103,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = JsonConvert.DeserializeObject<int>(resp.data.ToString());
-        return data;
+        return JsonConvert.DeserializeObject<int>(resp.data.ToString());
     }
 
     public async Task<double> eLookUp(string sField, string sTable, string sWhere)
@@ -125,8 +122,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = JsonConvert.DeserializeObject<double>(resp.data.ToString());
-        return data;
+        return JsonConvert.DeserializeObject<double>(resp.data.ToString());
     }
 
     public async Task<string> vLookUp(string sField, string sTable, string sWhere)
@@ -145,8 +141,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = resp.data.ToString();
-        return data;
+        return resp.data.ToString();
     }
 
     public async Task<string> sLookUpNorm(string sField, string sTable, string sWhere)
@@ -166,15 +161,13 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = JsonConvert.DeserializeObject<PaletBarkodDon_Response>(resp.data.ToString());
-        return data;
+        return JsonConvert.DeserializeObject<PaletBarkodDon_Response>(resp.data.ToString());
     }
 
     public async Task<MyAPIResult> ExecuteSQL(string Sql)
     {
         HttpContent content = new StringContent(JsonConvert.SerializeObject(new EncryptedRequest() { encrText = crypt.EncryptString(Sql) }), Encoding.UTF8, "application/json");
-        var resp = await apiService.PostDataAsync("api/ShareSource/RunListQuery", content);
-        return resp;
+        return await apiService.PostDataAsync("api/ShareSource/RunListQuery", content);
     }
 
     public async Task ExecuteSQLNorm(string sSQL)
@@ -195,8 +188,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = JsonConvert.DeserializeObject<short>(resp.data.ToString());
-        return data;
+        return JsonConvert.DeserializeObject<short>(resp.data.ToString());
     }
 
     public async Task<double> GeteXenParameterValue_PR_VALUE(string sHarkod, string sParkod, string sDepo, short nDefDeg, int nValue = 0)
@@ -213,8 +205,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = JsonConvert.DeserializeObject<double>(resp.data.ToString());
-        return data;
+        return JsonConvert.DeserializeObject<double>(resp.data.ToString());
     }
 
     public bool CheckPalletBarcode(string sdata, bool bShowMessage = true)
@@ -358,14 +349,13 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = Convert.ToBoolean(JsonConvert.DeserializeObject<string>(resp.data.ToString()));
-        return data;
+        return Convert.ToBoolean(JsonConvert.DeserializeObject<string>(resp.data.ToString()));
     }
 
     public async Task<bool> exsp_UretimRed(int nRedNedeni, double nMiktar, double nUrtNo)
     {
         var exData = new ExSpParameterModel();
-        exData.nRetNedeni = Convert.ToInt32(nRedNedeni);
+        exData.nRetNedeni = nRedNedeni;
         exData.nMiktar = nMiktar;
         exData.nUrtNo = nUrtNo;
         HttpContent content = new StringContent(JsonConvert.SerializeObject(exData), Encoding.UTF8, "application/json");
@@ -375,8 +365,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = Convert.ToBoolean(JsonConvert.DeserializeObject<string>(resp.data.ToString()));
-        return data;
+        return Convert.ToBoolean(JsonConvert.DeserializeObject<string>(resp.data.ToString()));
     }
 
     public async Task<bool> CheckGirisSkuTarihKontrol_EnYeni(string sSKU, string sGirTar, string sDateType)
@@ -401,14 +390,14 @@ public class ShareSource
 
     public async Task<bool> CheckGirisSkuTarihKontrol_Omur(string sSKU, string sGirTar, string sHartip, string sDepo, MyEntry focusEntry)
     {
-        int nCellLife = await this.GetSKUCellLife(sSKU);
-        if (nCellLife <= 0)
+        int nRafOmru = await this.GetSKURafOmru(sSKU);
+        if (nRafOmru <= 0)
             return true;
 
         int nFark;
         string result = (await GetSKUValueAsStr(sSKU, "MCYED1"));
         if (result == "1")
-            nFark = await nLookUpNorm("DATEDIFF(DAY, dbo.ex_func_ConvertDate(" + Quote(sGirTar) + ",0), getdate())+" + nCellLife + "", "", "");
+            nFark = await nLookUpNorm("DATEDIFF(DAY, dbo.ex_func_ConvertDate(" + Quote(sGirTar) + ",0), getdate())+" + nRafOmru + "", "", "");
         else
             nFark = await nLookUpNorm("DATEDIFF(DAY, dbo.ex_func_ConvertDate(" + Quote(sGirTar) + ",0), getdate())", "", "");
 
@@ -416,9 +405,9 @@ public class ShareSource
             return true;
 
         double dOran = await this.GeteXenParameterValue_PR_VALUE(sHartip, "017", sDepo, 1, 0);
-        if (nFark >= Math.Floor(nCellLife * dOran / 100))
+        if (nFark >= Math.Floor(nRafOmru * dOran / 100))
         {
-            await ShowInfoMessage(nFark + " > " + (Math.Floor(nCellLife * dOran / 100)) + "\n" + resource.GetMessage("errHHFIFOHata_1"), focusEntry);
+            await ShowInfoMessage(nFark + " > " + (Math.Floor(nRafOmru * dOran / 100)) + "\n" + resource.GetMessage("errHHFIFOHata_1"), focusEntry);
             return false;
         }
         return true;
@@ -433,7 +422,7 @@ public class ShareSource
         return "N'" + sResult + "'";
     }
 
-    public async Task<int> GetSKUCellLife(string sSKUCode)
+    public async Task<int> GetSKURafOmru(string sSKUCode)
     {
         string sField = "IsNull(MRAFOM,0)";
         string sTable = "SKUMASTER With (Nolock)";
@@ -448,14 +437,13 @@ public class ShareSource
         if (!response.success)
             throw new Exception(response.message);
 
-        var data = JsonConvert.DeserializeObject<TParamClass>(response.data.ToString());
-        return data;
+        return JsonConvert.DeserializeObject<TParamClass>(response.data.ToString());
     }
     public async Task<InfoMessageModel> CheckGirisSkuTarihKontrol_SS(string sSKU, string sGirTar, string sHarTip, string sDepo)
     {
         InfoMessageModel result = new();
         result.result = true;
-        var nRafOmru = await GetSKUCellLife(sSKU);
+        var nRafOmru = await GetSKURafOmru(sSKU);
         if (nRafOmru <= 0)
             return result;
 
@@ -509,8 +497,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = JsonConvert.DeserializeObject<BarcodeReturnModel>(resp.data.ToString());
-        return data;
+        return JsonConvert.DeserializeObject<BarcodeReturnModel>(resp.data.ToString());
     }
 
     public async Task<bool> SKUEntryControl(string sHartip, string sSKU)
@@ -524,8 +511,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = Convert.ToBoolean(resp.data);
-        return data;
+        return Convert.ToBoolean(resp.data);
     }
 
     public async Task<bool> ActionYetkiKontrol(string sName, string sMenuCode, bool bSetDefTrue)
@@ -540,8 +526,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = Convert.ToBoolean(resp.data);
-        return data;
+        return Convert.ToBoolean(resp.data);
     }
 
     public async Task<ObservableCollection<KodValueModel>> GetUretimdenGirisRedList()
@@ -551,8 +536,7 @@ public class ShareSource
         if (!response.success)
             throw new Exception(response.message);
 
-        var secList = JsonConvert.DeserializeObject<ObservableCollection<KodValueModel>>(response.data.ToString());
-        return secList;
+        return JsonConvert.DeserializeObject<ObservableCollection<KodValueModel>>(response.data.ToString());
     }
 
     public async Task<ObservableCollection<KodValueModel>> GetPaletTipiSecList(string sSKU)
@@ -564,8 +548,7 @@ public class ShareSource
         if (!response.success)
             throw new Exception(response.message);
 
-        var palList = JsonConvert.DeserializeObject<ObservableCollection<KodValueModel>>(response.data.ToString());
-        return palList;
+        return JsonConvert.DeserializeObject<ObservableCollection<KodValueModel>>(response.data.ToString());
     }
 
     public async Task<PalletStandartRequest> GetPalletStandart(PalletStandartRequest req)
@@ -640,8 +623,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var simSecList = JsonConvert.DeserializeObject<ObservableCollection<int>>(resp.data.ToString());
-        return simSecList;
+        return JsonConvert.DeserializeObject<ObservableCollection<int>>(resp.data.ToString());
     }
 
     public async Task<double> GetSKUValueAsDouble(string sSKU, string sField)
@@ -661,8 +643,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = resp.data.ToString();
-        return data;
+        return resp.data.ToString();
     }
 
     public async Task<int> CheckSKUTarTip(string sSKUCode)
@@ -670,15 +651,14 @@ public class ShareSource
         if (await GetSKUValueAsStr(sSKUCode, "IsNull(MCYED1,'0')") != "1")
             return 0;
 
-        if (await GetSKUCellLife(sSKUCode) <= 0)
+        if (await GetSKURafOmru(sSKUCode) <= 0)
             throw new Exception(resource.GetMessage("errHHRafOmruYok"));
 
         return 1;
     }
     public DateTime StrToDate_Ax(string sDate)
     {
-        double isNumeric = 0;
-        if (sDate.Length != 8 || !double.TryParse(sDate, out isNumeric))
+        if (sDate.Length != 8 || !double.TryParse(sDate, out _))
         {
             return new DateTime();
         }
@@ -700,16 +680,15 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = Convert.ToBoolean(resp.data);
-        return data;
+        return Convert.ToBoolean(resp.data);
     }
 
-    public async Task<int> GetLotGirTip(int nLot1, string sHarTip)
+    public async Task<int> GetLotGirTip(int nLotNo, string sHarTip)
     {
         if (!string.IsNullOrEmpty(sHarTip))
         {
             string sPKod = string.Empty;
-            switch (nLot1)
+            switch (nLotNo)
             {
                 case 1:
                     sPKod = "069";
@@ -721,13 +700,13 @@ public class ShareSource
                     sPKod = "071";
                     break;
             }
-            int nLotGirTip = await GeteXenParameterValue(sHarTip, sPKod, Common.UserDepo!, 2);
+            int nLotGirTip = await GeteXenParameterValue(sHarTip, sPKod, Common.UserDepo, 2);
             if (nLotGirTip < 2)
                 return nLotGirTip;
         }
 
         string sparKod = "";
-        switch (nLot1)
+        switch (nLotNo)
         {
             case 1:
                 sparKod = "035";
@@ -739,8 +718,7 @@ public class ShareSource
                 sparKod = "037";
                 break;
         }
-        int nLotTip = await GeteXenParameterValue("", sparKod, Common.UserDepo!, 1);
-        return nLotTip;
+        return await GeteXenParameterValue("", sparKod, Common.UserDepo, 1);
     }
 
     public string fnAdresKontrol(string sAdres, int nTip)
@@ -922,11 +900,11 @@ public class ShareSource
         return true;
     }
 
-    public async Task<int> GetLotKontTip(int nLot1)
+    public async Task<int> GetLotKontTip(int nLotNo)
     {
         string sPkod = string.Empty;
 
-        switch (nLot1)
+        switch (nLotNo)
         {
             case 1:
                 sPkod = "032";
@@ -939,9 +917,7 @@ public class ShareSource
                 break;
         }
 
-        int nLotKontTip = await GeteXenParameterValue(string.Empty, sPkod, Common.UserDepo!, 0);
-
-        return nLotKontTip;
+        return await GeteXenParameterValue(string.Empty, sPkod, Common.UserDepo, 0);
     }
 
     public async Task<string> LinkQuery_QuerySQL(string sqlCode)
@@ -989,8 +965,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var datas = JsonConvert.DeserializeObject<ObservableCollection<DataModuleResponse>>(resp.data.ToString());
-        return datas;
+        return JsonConvert.DeserializeObject<ObservableCollection<DataModuleResponse>>(resp.data.ToString());
     }
 
     public async Task<TSKUMaster> FillSKUClass(string sSKU)
@@ -1003,29 +978,25 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var result = JsonConvert.DeserializeObject<TSKUMaster>(resp.data.ToString());
-
-        return result;
+        return JsonConvert.DeserializeObject<TSKUMaster>(resp.data.ToString());
     }
 
-    public async Task<TCellMaster> FillCellClass(string sKorid, string sYon, int sKat, int sGoz)
+    public async Task<TCellMaster> FillCellClass(string sKorid, string sYon, int nKat, int nGoz)
     {
         NameValueCollection qscoll = HttpUtility.ParseQueryString(string.Empty);
         qscoll.Add("sKorid", sKorid);
         qscoll.Add("sYon", sYon);
-        qscoll.Add("sKat", sKat.ToString());
-        qscoll.Add("sGoz", sGoz.ToString());
+        qscoll.Add("sKat", nKat.ToString());
+        qscoll.Add("sGoz", nGoz.ToString());
 
         var resp = await apiService.GetDataAsync("api/ShareSource/FillCellClass?" + qscoll.ToString());
 
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var result = JsonConvert.DeserializeObject<TCellMaster>(resp.data.ToString());
-
-        return result;
+        return JsonConvert.DeserializeObject<TCellMaster>(resp.data.ToString());
     }
-    public async Task<int> SeriOkutmaKontrol2(string sSKU, int SeriNo)
+    public async Task<int> SeriOkutmaKontrol(string sSKU, int SeriNo)
     {
         switch (SeriNo)
         {
@@ -1050,9 +1021,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = Convert.ToBoolean(resp.data);
-
-        return data;
+        return Convert.ToBoolean(resp.data);
     }
 
     public async Task<bool> Exsp_UretimOnay(UretimOnayRequest uretimOnay)
@@ -1070,8 +1039,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var res = Convert.ToBoolean(resp.data);
-        return res;
+        return Convert.ToBoolean(resp.data);
     }
 
     public async Task<int> Exsp_AddPallettoPickAreaKomple(UretimOnayRequest uretimOnay)
@@ -1086,8 +1054,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var res = Convert.ToInt32(resp.data);
-        return res;
+        return Convert.ToInt32(resp.data);
     }
 
     public async Task<ObservableCollection<KodValueModel>> GetMovementCodes(int nTip)
@@ -1100,8 +1067,7 @@ public class ShareSource
         if (!response.success)
             throw new Exception(response.message);
 
-        var movList = JsonConvert.DeserializeObject<ObservableCollection<KodValueModel>>(response.data.ToString());
-        return movList;
+        return JsonConvert.DeserializeObject<ObservableCollection<KodValueModel>>(response.data.ToString());
     }
 
     public string Fnc_GetMessageVal(string sCode, bool bAddSemiColon)
@@ -1124,8 +1090,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = JsonConvert.DeserializeObject<List<string>>(resp.data.ToString());
-        return data;
+        return JsonConvert.DeserializeObject<List<string>>(resp.data.ToString());
     }
 
     public async void GetFirmaHelp(string Firma, string sHartip, string sFirmaTipi, string sSpecialSQL)
@@ -1174,7 +1139,6 @@ public class ShareSource
         var sqlCmd = "SELECT APLAKA Value FROM ARACMST ORDER BY APLAKA";
 
         EncryptedRequest cls = new();
-        Crypto crypt = new();
         cls.encrText = crypt.EncryptString(sqlCmd);
 
         HttpContent content = new StringContent(JsonConvert.SerializeObject(cls), Encoding.UTF8, "application/json");
@@ -1184,8 +1148,7 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = JsonConvert.DeserializeObject<ObservableCollection<KodValueModel>>(resp.data.ToString());
-        return data;
+        return JsonConvert.DeserializeObject<ObservableCollection<KodValueModel>>(resp.data.ToString());
     }
 
     public async Task<ObservableCollection<KodValueModel>> GetPersonelYetkiliList()
@@ -1208,7 +1171,6 @@ public class ShareSource
             .Replace(":PGMKOD1", Quote(Common.menuCode)).Replace(":PGMKOD", Quote(Common.menuCode));
 
         EncryptedRequest cls = new();
-        Crypto crypt = new();
         cls.encrText = crypt.EncryptString(sqlCmd);
 
         HttpContent content = new StringContent(JsonConvert.SerializeObject(cls), Encoding.UTF8, "application/json");
@@ -1218,7 +1180,6 @@ public class ShareSource
         if (!resp.success)
             throw new Exception(resp.message);
 
-        var data = JsonConvert.DeserializeObject<ObservableCollection<KodValueModel>>(resp.data.ToString());
-        return data;
+        return JsonConvert.DeserializeObject<ObservableCollection<KodValueModel>>(resp.data.ToString());
     }
 }

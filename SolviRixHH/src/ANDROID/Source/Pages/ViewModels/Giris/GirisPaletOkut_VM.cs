@@ -51,8 +51,8 @@ public partial class GirisPaletOkut_VM : MyBasePage_VM
             edtMiktar.ReadOnly(nTip == 0);
             edtMiktar.Text = nTip == 0 ? "0" : "";
             // The second and third serials are read only when the product asks for them.
-            edtSeri2.Visible(nTip == 0 && await shareSource.SeriOkutmaKontrol2(sMamul, 2) == 1);
-            edtSeri3.Visible(nTip == 0 && await shareSource.SeriOkutmaKontrol2(sMamul, 3) == 1);
+            edtSeri2.Visible(nTip == 0 && await shareSource.SeriOkutmaKontrol(sMamul, 2) == 1);
+            edtSeri3.Visible(nTip == 0 && await shareSource.SeriOkutmaKontrol(sMamul, 3) == 1);
             edtSeri1.Focus();
         }
         catch (Exception ex)

@@ -1203,9 +1203,9 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
                     await shareSource.ExecuteSQLNorm(sTemp);
                 }
 
-                this.nSeri1Okut = await shareSource.SeriOkutmaKontrol2(sMamul, 1);
-                this.nSeri2Okut = await shareSource.SeriOkutmaKontrol2(sMamul, 2);
-                this.nSeri3Okut = await shareSource.SeriOkutmaKontrol2(sMamul, 3);
+                this.nSeri1Okut = await shareSource.SeriOkutmaKontrol(sMamul, 1);
+                this.nSeri2Okut = await shareSource.SeriOkutmaKontrol(sMamul, 2);
+                this.nSeri3Okut = await shareSource.SeriOkutmaKontrol(sMamul, 3);
                 this.nMPYUK = await shareSource.GetSKUValueAsInt(sMamul, "MPYUK");
 
                 if (this.nSeri1Okut == 1 || this.nSeri2Okut == 1 || this.nSeri3Okut == 1)
