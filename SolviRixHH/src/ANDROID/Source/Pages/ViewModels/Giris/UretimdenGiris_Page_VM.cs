@@ -224,8 +224,8 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
 
 
                         string urlPath = "api/ShareSource/SSCCDon?" + queryString.ToString();
-                        MyAPIResult responseToken = await this.apiService.GetDataAsync(urlPath, true);
-                        sSSCC = JsonConvert.DeserializeObject<string>(responseToken.data.ToString());
+                        MyAPIResult responseSSCC = await this.apiService.GetDataAsync(urlPath, true);
+                        sSSCC = JsonConvert.DeserializeObject<string>(responseSSCC.data.ToString());
                         if (sSSCC == string.Empty)
                         {
                             ShowErrorMessage(getMessage("errSSCCMustBeScanned"));
@@ -242,8 +242,8 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
 
 
                         string urlPath = "api/ShareSource/SSCCDon?" + queryString.ToString();
-                        MyAPIResult responseToken = await this.apiService.GetDataAsync(urlPath, true);
-                        sSSCC = JsonConvert.DeserializeObject<string>(responseToken.data.ToString());
+                        MyAPIResult responseSSCC = await this.apiService.GetDataAsync(urlPath, true);
+                        sSSCC = JsonConvert.DeserializeObject<string>(responseSSCC.data.ToString());
                         if (sSSCC == string.Empty)
                         {
                             sSSCC = edtPaletNo.Text;
@@ -276,8 +276,8 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
 
 
                     string urlPath2 = "api/ShareSource/CreatePalletBarcode?" + queryString2.ToString();
-                    MyAPIResult responseToken2 = await this.apiService.GetDataAsync(urlPath2, true);
-                    sBarcode = JsonConvert.DeserializeObject<string>(responseToken2.data.ToString());
+                    MyAPIResult responseCreateBarcode = await this.apiService.GetDataAsync(urlPath2, true);
+                    sBarcode = JsonConvert.DeserializeObject<string>(responseCreateBarcode.data.ToString());
 
                 }
 
@@ -581,11 +581,11 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
 
                 if (await shareSource.GeteXenParameterValue(sHarTip, "046", Common.UserDepo, 0) == 1)
                 {
-                    InfoMessageModel responseTrack = await shareSource.CheckGirisSkuTarihKontrol_SS(sMamul, dDate.ToString("yyyyMMdd"), sHarTip, Common.UserDepo);
-                    if (!responseTrack.result)
+                    InfoMessageModel responseTarihKontrol = await shareSource.CheckGirisSkuTarihKontrol_SS(sMamul, dDate.ToString("yyyyMMdd"), sHarTip, Common.UserDepo);
+                    if (!responseTarihKontrol.result)
                     {
                         this.edtPaletNo.Text = string.Empty;
-                        await ShowInfoMessage(responseTrack.message, this.edtPaletNo);
+                        await ShowInfoMessage(responseTarihKontrol.message, this.edtPaletNo);
                         return;
                     }
                 }
@@ -795,8 +795,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
 
                     this.lblSKU.Text = sMamul;
 
-                    string sTemp3 = await shareSource.GetSKUValueAsStr(sMamul, "MAMADA");
-                    this.lblSKUTan.Text = sTemp3;
+                    this.lblSKUTan.Text = await shareSource.GetSKUValueAsStr(sMamul, "MAMADA");
 
                     if (pageData.bLotDegistir)
                     {
@@ -1167,17 +1166,17 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
 
 
 
-                NameValueCollection queryString2 = HttpUtility.ParseQueryString("");
-                queryString2.Add("nUrtNo", this.nUrtNum.ToString());
-                queryString2.Add("nCellID", clsCell.nCellID.ToString());
+                NameValueCollection queryString = HttpUtility.ParseQueryString("");
+                queryString.Add("nUrtNo", this.nUrtNum.ToString());
+                queryString.Add("nCellID", clsCell.nCellID.ToString());
 
 
                
 
-                var response2 = await this.apiService.GetDataAsync("api/DBProcedures/Exspc_csp_URETIMDEN_GIRIS_KONTROL?" + queryString2.ToString(), true);
+                var response = await this.apiService.GetDataAsync("api/DBProcedures/Exspc_csp_URETIMDEN_GIRIS_KONTROL?" + queryString.ToString(), true);
 
 
-                if (!Convert.ToBoolean(response2.data) )
+                if (!Convert.ToBoolean(response.data) )
                 {
                     if (this.EdtKatVisible)
                     {
@@ -1325,9 +1324,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
 
                 if (bSatfirKontrol && Common.nUsageKod == 66 && !string.IsNullOrEmpty(this.sSatFirma) && Common.Company == "09" && Common.UserDepo == "05")
                 {
-                    sTemp = await shareSource.sLookUpNorm("PGPTIP", "PAL_GIRIS with (nolock)", $"PGUTKN={this.nUrtNum}");
-
-                    this.sxPalTip = sTemp;
+                    this.sxPalTip = await shareSource.sLookUpNorm("PGPTIP", "PAL_GIRIS with (nolock)", $"PGUTKN={this.nUrtNum}");
 
                     if (this.sxPalTip == "10" || this.sxPalTip == "40")
                     {
@@ -1341,8 +1338,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
 
                 if (this.nWMSYonlendirildi == 1)
                 {
-                    sTemp = await shareSource.sLookUpNorm("PGPTIP", "PAL_GIRIS with (nolock)", $"PGUTKN={this.nUrtNum}");
-                    this.sxPalTip = sTemp;
+                    this.sxPalTip = await shareSource.sLookUpNorm("PGPTIP", "PAL_GIRIS with (nolock)", $"PGUTKN={this.nUrtNum}");
 
                     if (this.sxPalTip == "10" || this.sxPalTip == "40")
                     {

@@ -70,12 +70,10 @@ public class SIMSec_Page : PopupPage, IFmgLibHotReload, IPageModel
                                             }
                                         }.ColumnDefinitions(e => e.Star(1).Star(1));
 
-                                        var viewCell = new ViewCell
+                                        return new ViewCell
                                         {
                                             View = grid
                                         };
-
-                                        return viewCell;
                                     })
                 }.ItemsSource(e => e.Path("SimListe")).OnItemSelected(viewModel.OnItem_Selected).Row(0).Column(0).Margin(4),
 

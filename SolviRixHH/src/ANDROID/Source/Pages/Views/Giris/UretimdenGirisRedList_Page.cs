@@ -95,14 +95,12 @@ public class UretimdenGirisRedList_Page : PopupPage, IFmgLibHotReload, IPageMode
                             }
                         }.ColumnDefinitions(e => e.Star(1).Star(1));
 
-                        var viewCell = new ViewCell
+                        return new ViewCell
                         {
                             View = grid
                         };
-
-                        return viewCell;
                     })
-                }.ItemsSource(e => e.Path("SecimListe")).Row(0).Column(0).Margin(4).OnItemSelected(async (e, args) => await viewModel.OnItem_Selected(e, args)),
+                }.ItemsSource(e => e.Path("SecimListe")).Row(0).Column(0).Margin(4).OnItemSelected(async (sender, args) => await viewModel.OnItem_Selected(sender, args)),
 
                 new Button()
                 {
