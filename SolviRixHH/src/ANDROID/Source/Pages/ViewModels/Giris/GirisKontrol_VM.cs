@@ -267,8 +267,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
                 if (PnlMain_Visible)
                     edtAdres.Focus();
 
-                bool nValue2 = await shareSource.CheckBarcodeManuelEntry(3);
-                BAdrManGiris = nValue2;
+                BAdrManGiris = await shareSource.CheckBarcodeManuelEntry(3);
 
                 sSQL = "YSIRKD=" + shareSource.Quote(Common.Company) + " AND YDEPO=" + shareSource.Quote(Common.UserDepo) + " AND YBOLGE IN (SELECT BLBKOD FROM BOLGEMASTER with (nolock) WHERE BLSKOD=YSIRKD AND BLAKOD=YDEPO  AND BLYED1 IN ('I', 'C')) ";
 
@@ -279,16 +278,13 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
                 if (await shareSource.nLookUp("COUNT(DISTINCT(YKAT))", "CELL With (Nolock)", sSQL) == 1)
                 {
                     BKatKon = false;
-                    int nValue3 = await shareSource.nLookUp("MAX(YKAT)", "CELL With (Nolock)", sSQL);
+                    int nMaxKat = await shareSource.nLookUp("MAX(YKAT)", "CELL With (Nolock)", sSQL);
 
-                    NDefKat = Convert.ToInt16(nValue3);
+                    NDefKat = Convert.ToInt16(nMaxKat);
 
                     edtKat.Visible(false);
 
-                    // nValue is a short, so the floor goes through the short variable before it is
-                    // turned into text.
-                    nValue = NDefKat;
-                    EdtKat_Text = nValue.ToString();
+                    EdtKat_Text = NDefKat.ToString();
                 }
                 else
                 {
@@ -306,12 +302,12 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels.Giris
                 // ASY mode needs both parameter 007 and parameter 020 to equal 1; 020 is read only
                 // when 007 is 1. In ASY mode none of the per-field panels below are set, so they
                 // keep their current values.
-                bool nValue4 = await shareSource.GeteXenParameterValue(SHarTip, "007", Common.UserDepo) == 1;
+                bool bASYMod = await shareSource.GeteXenParameterValue(SHarTip, "007", Common.UserDepo) == 1;
 
-                if (nValue4 == true)
-                    nValue4 = await shareSource.GeteXenParameterValue(SHarTip, "020", Common.UserDepo) == 1;
+                if (bASYMod == true)
+                    bASYMod = await shareSource.GeteXenParameterValue(SHarTip, "020", Common.UserDepo) == 1;
 
-                if (nValue4 == true)
+                if (bASYMod == true)
                 {
                     BASY = true;
 

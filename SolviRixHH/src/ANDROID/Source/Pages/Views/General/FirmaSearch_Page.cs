@@ -82,7 +82,7 @@ public class FirmaSearch_Page : PopupPage, IFmgLibHotReload, IPageModel
                         .Column(1)
                         .OnCompleted(async (s,e)=> await viewModel.RunSQL()),
 
-                    new MyLabel("edtAdi")
+                    new MyLabel("LOzelKod")
                         .Row(2)
                         .Column(0)
                         .Text(m => m.Path("LOzelKod")),

@@ -308,10 +308,10 @@ public class GirisKontrol_Page : Mopups.Pages.PopupPage, IFmgLibHotReload, IPage
         {
             menuFolder = 1
         };
-        Dictionary<string, object> kargo_issiz = new Dictionary<string, object>
+        Dictionary<string, object> data = new Dictionary<string, object>
         {["Parameter"] = Parameter};
 
         // The route is the Menu_Page type name, so it must be registered under that name.
-        await Shell.Current.GoToAsync(nameof(Menu_Page), kargo_issiz);
+        await Shell.Current.GoToAsync(nameof(Menu_Page), data);
     }
 }

@@ -106,11 +106,11 @@ public class GirisTipiSec_Page : PopupPage, IFmgLibHotReload, IQueryAttributable
                     .BackgroundColor(Colors.White)
                     .FillVertical()             
                     .VerticalScrollBarVisibility(ScrollBarVisibility.Never)
-                    .OnItemSelected(async (e, args) =>
+                    .OnItemSelected(async (sender, args) =>
                     {
                         // The view model must record SelectedCode before the result is set,
                         // otherwise the caller receives the previous value.
-                        viewModel.OnItem_Selected(e, args);
+                        viewModel.OnItem_Selected(sender, args);
 
                         // A second selection before the popup closes finds the task completed and
                         // is ignored.
