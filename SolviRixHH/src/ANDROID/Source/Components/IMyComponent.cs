@@ -1,7 +1,7 @@
 namespace SolviRix.HH.ANDROID.Source.Components;
 
 /// <summary>
-/// Marks the app's own input controls (MyEntry, SIL_MyEntry2), e.g. as the entry an alert gives
+/// Marks the app's own input controls (MyEntry, MyBorderedEntry), e.g. as the entry an alert gives
 /// the focus back to.
 /// </summary>
 public interface IMyComponent

@@ -19,15 +19,15 @@ public class MyDatePicker : DatePicker
         this.HeightRequest = 40;
         this.FontAttributes(FontAttributes.Bold);
         this.BackgroundColor(Colors.White);
-        this.Focused += MyEntry_Focused;
-        this.Unfocused += MyEntry_Unfocused;
+        this.Focused += MyDatePicker_Focused;
+        this.Unfocused += MyDatePicker_Unfocused;
         this.Format("dd.MM.yyyy");
     }
 
     /// <summary>
     /// Restores the resting white-on-black colours when focus leaves.
     /// </summary>
-    private void MyEntry_Unfocused(object sender, FocusEventArgs e)
+    private void MyDatePicker_Unfocused(object sender, FocusEventArgs e)
     {
         this.BackgroundColor = Colors.White;
         this.TextColor = Colors.Black;
@@ -36,13 +36,13 @@ public class MyDatePicker : DatePicker
     /// <summary>
     /// Focus turns the field black with yellow text so the active field stands out.
     /// </summary>
-    private void MyEntry_Focused(object sender, FocusEventArgs e)
+    private void MyDatePicker_Focused(object sender, FocusEventArgs e)
     {
         this.BackgroundColor = Colors.Black;
         this.TextColor = Colors.Yellow;
     }
 
-    private void MyEntry_Changed(object sender, FocusEventArgs e)
+    private void MyDatePicker_Changed(object sender, FocusEventArgs e)
     {
         this.BackgroundColor = Colors.Black;
         this.TextColor = Colors.Yellow;

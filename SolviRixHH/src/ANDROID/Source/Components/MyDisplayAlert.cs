@@ -48,11 +48,11 @@ public class MyDisplayAlert : PopupPage, IFmgLibHotReload, IPageModel
     public async void Build()
     {
 
-        var BasePage = new MyBasePage();
-        // The width is 90 in BasePage's GetWSize units. The height is fixed at 220.
-        var Border = new Border()
+        var basePage = new MyBasePage();
+        // The width is 90 in basePage's GetWSize units. The height is fixed at 220.
+        var border = new Border()
                     .HeightRequest(220)
-                    .WidthRequest(BasePage.GetWSize(90))
+                    .WidthRequest(basePage.GetWSize(90))
                     .StrokeShape(new RoundRectangle()
                     {
                         CornerRadius = new CornerRadius(6, 6, 6, 6),
@@ -117,8 +117,8 @@ public class MyDisplayAlert : PopupPage, IFmgLibHotReload, IPageModel
                             );
 
 
-        Border.Content = layout;
-        Content = Border;
+        border.Content = layout;
+        Content = border;
 
         // Moves focus into the popup and onto the OK button.
         Focus();

@@ -19,7 +19,7 @@ public class MyEntry : Entry, IMyComponent
     {
         this.Name = Name;
         this.FontSize = 18;
-        this.HeightRequest = 40;
+        this.HeightRequest = ENTRY_HEIGHT;
         this.FontAttributes(FontAttributes.Bold);
         this.BackgroundColor(Colors.White);
         this.Focused += MyEntry_Focused;

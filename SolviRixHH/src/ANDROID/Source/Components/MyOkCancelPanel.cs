@@ -12,7 +12,7 @@ namespace SolviRix.HH.ANDROID.Source.Components;
 /// </summary>
 public class MyOkCancelPanel : Grid
 {
-    public MyOkCancelPanel(string OkText, string CancelText, IRelayCommand OkEvent, IRelayCommand CancelEvent)
+    public MyOkCancelPanel(string OkText, string CancelText, IRelayCommand OkCommand, IRelayCommand CancelCommand)
     {
         this
             .RowDefinitions(e =>
@@ -37,7 +37,7 @@ public class MyOkCancelPanel : Grid
                     .ImageSource(new FontImageSource() { FontFamily = "FAS", Glyph = AppIcons.btnOk })
                     .BackgroundColor(AppColors.BtnOk)
                     .HorizontalOptions(LayoutOptions.FillAndExpand)
-                    .Command(OkEvent),
+                    .Command(OkCommand),
                 new Button()
                     .Column(1)
                     .Text(CancelText)
@@ -47,7 +47,7 @@ public class MyOkCancelPanel : Grid
                     .ImageSource(new FontImageSource() { FontFamily = "FAS", Glyph = AppIcons.btnCancel })
                     .BackgroundColor(AppColors.BtnCancel)
                     .HorizontalOptions(LayoutOptions.FillAndExpand)
-                    .Command(CancelEvent)
+                    .Command(CancelCommand)
             );
     }
 }

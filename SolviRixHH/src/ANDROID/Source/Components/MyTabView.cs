@@ -54,7 +54,7 @@ namespace SolviRix.HH.ANDROID.Source.Components
             // per button. The 16 covers the header's 2 + 10 horizontal padding with a few units
             // spare.
             for (int i = 0; i < pages.Length; i++)
-                headerLay.Children.Add(new MyTabButton(names[i],(Width-16) / pages.Length, 36, pages[i]).OnClicked((e, args) => { SelectedTab(e); }));
+                headerLay.Children.Add(new MyTabButton(names[i],(Width-16) / pages.Length, 36, pages[i]).OnClicked((sender, args) => { SelectedTab(sender); }));
 
             mainLay.Children.Add(headerLay);
             mainLay.Children.Add(activeContent);
@@ -92,16 +92,16 @@ namespace SolviRix.HH.ANDROID.Source.Components
             }
         }
         /// <summary>
-        /// Tap handler: e is the button that was tapped, and its View is the page paired with it in
-        /// the constructor.
+        /// Tap handler: sender is the button that was tapped, and its View is the page paired with
+        /// it in the constructor.
         /// </summary>
-        private void SelectedTab(object? e)
+        private void SelectedTab(object? sender)
         {
-            activeContent.Content = ((MyTabButton)e).View.FillBothDirections().Margin(0);
+            activeContent.Content = ((MyTabButton)sender).View.FillBothDirections().Margin(0);
             foreach (MyTabButton v in headerLay.Children)
             {
                 // Reference comparison; only the tapped button gets the selected styling.
-                if(e == v)
+                if(sender == v)
                 {
                     v.BackgroundColor = Colors.LightGrey;
                     v.TextColor = Colors.Black;

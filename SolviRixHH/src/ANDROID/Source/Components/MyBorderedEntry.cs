@@ -17,7 +17,7 @@ namespace SolviRix.HH.ANDROID.Source.Components
     /// Rounded, bordered text box. IsManuelEntry reports whether the last text change looked like
     /// typing rather than a scan.
     /// </summary>
-    public class SIL_MyEntry2 : Border, IMyComponent
+    public class MyBorderedEntry : Border, IMyComponent
     {
         public string Name;
         public bool IsManuelEntry;
@@ -25,7 +25,7 @@ namespace SolviRix.HH.ANDROID.Source.Components
 
         public bool isEnabled;
         public bool isVisible;
-        public SIL_MyEntry2(string Name, int Row, int Col)
+        public MyBorderedEntry(string Name, int Row, int Col)
         {
             isEnabled = true;
             isVisible = true;
@@ -51,8 +51,8 @@ namespace SolviRix.HH.ANDROID.Source.Components
             base.Stroke = Microsoft.Maui.Graphics.Colors.Gray;
             base.StrokeShape = new Microsoft.Maui.Controls.Shapes.RoundRectangle { CornerRadius = new Microsoft.Maui.CornerRadius(10, 10, 10, 10) };
 
-            entry.Focused += MyEntry_Focused;
-            entry.Unfocused += MyEntry_Unfocused;
+            entry.Focused += Entry_Focused;
+            entry.Unfocused += Entry_Unfocused;
             entry.OnTextChanged((e, args) => onTextChanged(args.NewTextValue, args.OldTextValue));
             this.Content = entry;
         }
@@ -71,7 +71,7 @@ namespace SolviRix.HH.ANDROID.Source.Components
             
         }
 
-        private void MyEntry_Unfocused(object? sender, FocusEventArgs e)
+        private void Entry_Unfocused(object? sender, FocusEventArgs e)
         {
             this.BackgroundColor(Microsoft.Maui.Graphics.Colors.White);
             entry.BackgroundColor(Microsoft.Maui.Graphics.Colors.White);
@@ -82,9 +82,9 @@ namespace SolviRix.HH.ANDROID.Source.Components
 
         /// <summary>
         /// The focused box is drawn as bold yellow text on black so the active field stands out.
-        /// MyEntry_Unfocused restores the plain colours.
+        /// Entry_Unfocused restores the plain colours.
         /// </summary>
-        private void MyEntry_Focused(object? sender, FocusEventArgs e)
+        private void Entry_Focused(object? sender, FocusEventArgs e)
         {
             base.BackgroundColor = Microsoft.Maui.Graphics.Colors.Black;
             entry.BackgroundColor = Microsoft.Maui.Graphics.Colors.Black;
@@ -102,7 +102,7 @@ namespace SolviRix.HH.ANDROID.Source.Components
             entry.Text = string.Empty;
         }
 
-        private void no(object? e, TextChangedEventArgs args)
+        private void Entry_TextChanged(object? sender, TextChangedEventArgs args)
         {
             onTextChanged(args.NewTextValue, args.OldTextValue);
         }
