@@ -29,18 +29,16 @@ namespace SolviRix.HH.ANDROID.Source.Pages
         {
             // Width in device-independent units times dim percent, e.g. 1080 px at density 3 is
             // 360, so dim 50 gives 180.
-            double num1 = Convert.ToDouble(decimal.Divide(decimal.Divide((decimal)dInfo.Width, (decimal)dInfo.Density), 100) * dim);
-            return num1;
+            return Convert.ToDouble(decimal.Divide(decimal.Divide((decimal)dInfo.Width, (decimal)dInfo.Density), 100) * dim);
         }
         public double GetHSize(int dim)
         {
             // Height over width times 100, e.g. 2400 / 1080 * 100 is about 222 pixels, taken off
             // the height below.
-            double num1 = Convert.ToDouble(decimal.Divide((decimal)dInfo.Height, (decimal)dInfo.Width)) * 100.0;
+            double reservedHeight = Convert.ToDouble(decimal.Divide((decimal)dInfo.Height, (decimal)dInfo.Width)) * 100.0;
             // The reduced height in device-independent units times dim percent, e.g. (2400 - 222)
             // / 3 / 100 * 10 is about 72.6.
-            double num2 = Convert.ToDouble(decimal.Divide(decimal.Divide((decimal)(dInfo.Height - num1), (decimal)dInfo.Density), 100) * dim);
-            return num2;
+            return Convert.ToDouble(decimal.Divide(decimal.Divide((decimal)(dInfo.Height - reservedHeight), (decimal)dInfo.Density), 100) * dim);
         }
         /// <summary>
         /// Font büyüklüğü satırlardan alınabilir
@@ -49,8 +47,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages
         public int GetFontSizeFromRow(int RowSize)
         {
             // Rounds to the nearest integer, e.g. row 10 gives 44.
-            int num1 = Convert.ToInt32(RowSize * 4.4);
-            return num1;
+            return Convert.ToInt32(RowSize * 4.4);
         }
         /// <summary>
         /// Normal dataEntry border yaratır. Görsel format veren bir işlemdir

@@ -99,7 +99,7 @@ public partial class Login_Page_VM : MyBasePage_VM
     [RelayCommand]
     public async Task<string> OnUsernameComplated(string Kod)
     {
-        string err = null;
+        string personelName = null;
         try
         {
             await popupNav.PushAsync(new MyLoadingPopup());
@@ -119,14 +119,14 @@ public partial class Login_Page_VM : MyBasePage_VM
 
             await popupNav.PopAsync();
 
-            err = Common.personel.sPERADI;
+            personelName = Common.personel.sPERADI;
         }
         catch (Exception ex)
         {
             await popupNav.PopAsync();
             Common.DisplayMyAlert("Hata", ex.Message, "Ok", popupNav, ent_Username);
             TxtPersonel = "";
-            err = string.Empty;
+            personelName = string.Empty;
         }
         finally
         {
@@ -134,7 +134,7 @@ public partial class Login_Page_VM : MyBasePage_VM
             ent_Password.Focus();
         }
 
-        return err;
+        return personelName;
     }
 
     [RelayCommand]

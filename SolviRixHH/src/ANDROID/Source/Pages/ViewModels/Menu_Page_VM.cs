@@ -83,7 +83,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels
         {
             // From the main menu Back leaves to login; from any subfolder it goes one step up to
             // folder 0, not to the parent folder.
-            if (MenuFolder == (decimal)0)
+            if (MenuFolder == 0)
             {
                 await Shell.Current.GoToAsync("Login_Page");
             }
@@ -91,7 +91,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels
             {
                 var navigationParameter = new ViewParameterModel
                 {
-                    menuFolder = (decimal)0
+                    menuFolder = 0
                 };
 
                 var parameterDictionary = new Dictionary<string, object>
@@ -217,9 +217,9 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels
                 var confTask = new TaskCompletionSource<string>();
                 // The popup completes confTask with the chosen type; an empty or null result means
                 // nothing was chosen.
-                GirisTipiSec_Page szGir = new GirisTipiSec_Page(new ViewModels.Giris.GirisTipiSec_VM(apiService,resources,popupNav) { nTip = 0}, ref confTask);
+                GirisTipiSec_Page girisTipiSecPage = new GirisTipiSec_Page(new ViewModels.Giris.GirisTipiSec_VM(apiService,resources,popupNav) { nTip = 0}, ref confTask);
 
-                await popupNav.PushAsync(szGir, true);
+                await popupNav.PushAsync(girisTipiSecPage, true);
 
                 // This local shadows the SHartip property, which is never set here.
                 string sHartip = await confTask.Task;
@@ -254,9 +254,9 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels
 
                 // The contents question is asked only when parameter 128 equals 1 and 022 is
                 // positive; Convert.ToInt16 throws on a non-numeric value.
-                if (Convert.ToInt16(await shareSource.GeteXenParameterValue(sHartip, "128", Common.UserDepo)) == 1)
+                if (await shareSource.GeteXenParameterValue(sHartip, "128", Common.UserDepo) == 1)
                 {
-                    if (Convert.ToInt16(await shareSource.GeteXenParameterValue(sHartip, "022", Common.UserDepo)) > 0)
+                    if (await shareSource.GeteXenParameterValue(sHartip, "022", Common.UserDepo) > 0)
                     {
                         bool cUkodu = await shareSource.ShowConfirmation(resources.GetMessage("confContentsControl"), false);
                         BPrm128 = cUkodu;
@@ -282,9 +282,9 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels
 
                 // Awaits the type-selection task again, which has already completed, so this does
                 // not wait for the entry-check popup.
-                var computationTask2 = await confTask.Task;
+                await confTask.Task;
 
-                Convert.ToInt16(await shareSource.GeteXenParameterValue(sHartip, "101", Common.UserDepo));
+                await shareSource.GeteXenParameterValue(sHartip, "101", Common.UserDepo);
             }
             catch (Exception e)
             {

@@ -80,7 +80,7 @@ public partial class SKUHelp_Page_VM : MyBasePage_VM
 			// code.
 			var qryStr = HttpUtility.ParseQueryString(string.Empty);
 
-            qryStr.Add($"Sku", EdtKod.Text);
+            qryStr.Add("Sku", EdtKod.Text);
 			// The other filters go as empty strings and showPickLocation as "false", so only the
 			// code narrows the search.
 			qryStr.Add("sHarTip", "");

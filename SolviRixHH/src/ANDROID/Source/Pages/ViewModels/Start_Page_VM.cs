@@ -162,8 +162,8 @@ namespace SolviRix.HH.ANDROID.Source.Pages.ViewModels
                 // The key is placed in a query string, hence the URL encoding.
                 string LicenceKey = HttpUtility.UrlEncode(JsonConvert.DeserializeObject<LisansCheckResult>(apiResult.data.ToString()).licence_key);
                 // Depo verilerini al
-                string requestUri2 = Path.Combine(baseUrl, $"api/StartSource/GetFirstDepoList?LicenceKey={LicenceKey}");
-                apiResult = await apiService.GetDataAsync(requestUri2, false);
+                string depoListUri = Path.Combine(baseUrl, $"api/StartSource/GetFirstDepoList?LicenceKey={LicenceKey}");
+                apiResult = await apiService.GetDataAsync(depoListUri, false);
 
                 return JsonConvert.DeserializeObject<ObservableCollection<DepoListResult>>(apiResult.data.ToString());
             }

@@ -69,7 +69,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.Views
             // The product list sits in row 1 of the outer grid. A selected row is passed to
             // viewModel.OnItem_Selected, and each cell shows MARGFK in the 40% column and MAMADA
             // in the 60% column.
-            var GridSkuHasta = new Border()
+            var skuListBorder = new Border()
                 .Stroke(Colors.Black).Margin(10)
                 .StrokeThickness(1).Row(1)
                 .Content(
@@ -122,7 +122,7 @@ namespace SolviRix.HH.ANDROID.Source.Pages.Views
                      .ColumnDefinitions(e => e.Star())
                      .Children(
                          mainGrid.Row(0).Column(0),
-                    GridSkuHasta.Row(1).Column(0),
+                    skuListBorder.Row(1).Column(0),
                       OkCancel.Row(2).Column(0)
                  );
 
