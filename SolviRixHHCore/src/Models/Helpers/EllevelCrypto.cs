@@ -15,7 +15,7 @@ namespace SolviRix.HH.Core.Models.Helpers
         private readonly int KeySize = 256;
         public Crypto crypt = new Crypto();
 
-        public string EncryptAES(string cipherText)
+        public string EncryptAES(string plainText)
         {
             try
             {
@@ -41,7 +41,7 @@ namespace SolviRix.HH.Core.Models.Helpers
                         {
                             // Create StreamWriter and write data to a stream    
                             using (StreamWriter sw = new StreamWriter(cs))
-                                sw.Write(cipherText);
+                                sw.Write(plainText);
                             array = ms.ToArray();
                         }
                     }
