@@ -1070,9 +1070,9 @@ public class ShareSource
         return JsonConvert.DeserializeObject<ObservableCollection<KodValueModel>>(response.data.ToString());
     }
 
-    public string Fnc_GetMessageVal(string sCode, bool bAddSemiColon)
+    public string Fnc_GetMessageVal(string sCode, bool bAddColon)
     {
-        if (bAddSemiColon)
+        if (bAddColon)
             return resource.GetMessage(sCode) + " :";
         else
             return resource.GetMessage(sCode);
